@@ -22,8 +22,8 @@ namespace DalleTia.Interfaces
         }
 
         /// <summary>
-        /// Reads the stored lookup mode. Stored 0 and 1 map to end-user and system-modify; a
-        /// missing or unreadable value leaves the zero enum value.
+        /// Reads the stored lookup mode. Stored 0, 1 and 2 map to end-user, system-modify and
+        /// system-defrag; a missing or unreadable value leaves the zero enum value.
         /// </summary>
         private static LOOKUPMODETYPE GetRegLookupType()
         {
@@ -40,6 +40,9 @@ namespace DalleTia.Interfaces
                         break;
                     case 1:
                         lookupModeType = LOOKUPMODETYPE.LOOKUP_SYSTEM_MODIFY;
+                        break;
+                    case 2:
+                        lookupModeType = LOOKUPMODETYPE.LOOKUP_SYSTEM_DEFRAG;
                         break;
                     default:
                         //レジストリに無い場合は、最初の状態のデフォルトの方法に

@@ -114,6 +114,19 @@ namespace DalleTia.Interfaces
         [System.Runtime.InteropServices.DllImport("shell32.dll", PreserveSig = false)]
         private static extern void SHLoadInProc([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStruct)]Guid rclsid);
 
+        /// <summary>
+        /// What Windows does for a ProgID: the type of the CLSID registered under
+        /// HKEY_CLASSES_ROOT\&lt;ProgID&gt;\CLSID, or null when nothing is registered.
+        /// </summary>
+        public static Type GetTypeFromProgID(string progID)
+        {
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(progID + @"\CLSID"))
+            {
+                string clsid = key?.GetValue(null) as string;
+                return clsid == null ? null : Type.GetTypeFromCLSID(new Guid(clsid));
+            }
+        }
+
         //初期化
         public ModuleInfo(XlateHelperClass xlator)
         {
@@ -297,7 +310,7 @@ namespace DalleTia.Interfaces
         public bool IsInstalledSpeech()
         {
             // True when the speech ProgID is registered; this does not check that the tool starts.
-            return (Type.GetTypeFromProgID(kProgID_LVAgent) != null);
+            return (ModuleInfo.GetTypeFromProgID(kProgID_LVAgent) != null);
         }
 
         //音声発音
@@ -375,32 +388,32 @@ namespace DalleTia.Interfaces
         //辞書ブラウザ有無
         public bool IsInstalledCxJ()
         {
-            return Type.GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null;
+            return ModuleInfo.GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null;
         }
 
         //マルチ辞書ブラウザの有無
         public bool IsInstalledMultiDB()
         {
-            return (Type.GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null);
+            return (ModuleInfo.GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null);
         }
 
         //辞書ブラウザの有無
         public bool IsInstalledDB()
         {
-            return (Type.GetTypeFromProgID(kProgID_DictionaryBrowser) != null);
+            return (ModuleInfo.GetTypeFromProgID(kProgID_DictionaryBrowser) != null);
         }
         //ジンバワイプロの有無
         public bool IsInstalledKenDic()
         {
             // This ProgID is the same one LookupEWDictionary starts, so both checks refer to one
             // registration.
-            return (Type.GetTypeFromProgID(kProgID_KenDicBrowser) != null);
+            return (ModuleInfo.GetTypeFromProgID(kProgID_KenDicBrowser) != null);
         }
 
         //EDLV LookUPの有無
         public bool IsInstalledLVDictionary()
         {
-            return (Type.GetTypeFromProgID(kProgID_LVDictionary) != null);
+            return (ModuleInfo.GetTypeFromProgID(kProgID_LVDictionary) != null);
         }
 
         //EDLVviewer
@@ -411,7 +424,7 @@ namespace DalleTia.Interfaces
             // and nothing is shown.
             try
             {
-                Type oType = Type.GetTypeFromProgID(kProgID_LVDictionary);
+                Type oType = ModuleInfo.GetTypeFromProgID(kProgID_LVDictionary);
 
                 // create instance of process
                 //
@@ -459,11 +472,11 @@ namespace DalleTia.Interfaces
             Type loaderBand; 
             if (isHidden)
             {
-                loaderBand = Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
+                loaderBand = ModuleInfo.GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
             }
             else
             {
-                loaderBand = Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
+                loaderBand = ModuleInfo.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
             }
             // Loading the unloader or loader object in-process does the actual hide or show. A
             // null type from an unregistered ProgID throws here.
@@ -488,13 +501,13 @@ namespace DalleTia.Interfaces
         //翻訳ホットラインの有無
         public bool IsInstalledHotTrans()
         {
-            return Type.GetTypeFromProgID(kProgID_HotTrans) != null;
+            return ModuleInfo.GetTypeFromProgID(kProgID_HotTrans) != null;
         }
 
         //検索翻訳の有無
         public bool IsInstalledSearchTrans()
         {
-            return Type.GetTypeFromProgID(kProgID_SearchTranslator) != null;
+            return ModuleInfo.GetTypeFromProgID(kProgID_SearchTranslator) != null;
         }
 
         //Readirisのパス取得

@@ -334,7 +334,7 @@ namespace AddinCommonLibrary
         {
             get
             {
-                return (Type.GetTypeFromProgID(fProgID_Agent) != null);
+                return (ModuleInfo.GetTypeFromProgID(fProgID_Agent) != null);
             }
         }
 

@@ -5,7 +5,6 @@ namespace LVXHELPERLib {
     /// COM enum passed as the shortcut flag to GetUILanguageName and GetUILanguagePair. This class
     /// always passes FALSE.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("73c870cb-1ffa-4fcc-9374-a1c06b28af4c", "LVXHELPERLib.UILANGUAGESHORTCUT")]
     public enum UILANGUAGESHORTCUT {
         
         UILANGUAGE_SHORTCUT_FALSE = 0,
@@ -16,7 +15,6 @@ namespace LVXHELPERLib {
     /// <summary>
     /// COM enum that selects the form of a language name. This class always uses LANGUAGE_ONLY.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("73c870cb-1ffa-4fcc-9374-a1c06b28af4c", "LVXHELPERLib.UILANGUAGETYPE")]
     public enum UILANGUAGETYPE {
         
         UILANGUAGE_LANGUAGE_ONLY = 0,

@@ -33,7 +33,7 @@ namespace DalleTia.Interfaces
         const string kProgID_SearchTranslator = "K16SearchTranslator.Application";
 
         //翻訳アシスタントライト
-        const string kProgID_TranslationAssistantLight = "K16TranslationAssistantLight.Application";
+        const string kProgID_TranslationAssistantLight = "K16TranslatorAssistantLight.Application";
 
         //スマートブラウザ
         const string kProgID_SmartBrowser = "K16SmartBrowser.Application";

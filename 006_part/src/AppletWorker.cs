@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
-using TranslatorAssistantLight;
+using Panel.TranslatorAssistantLight;
 using DalleTia.Interfaces;
 
 internal class AppletWorker : IDisposable

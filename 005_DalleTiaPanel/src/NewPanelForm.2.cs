@@ -5,12 +5,10 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using AboutDlg;
 using DalleTia.Controls;
 using DalleTia.Interfaces;
 using DalleTia.Panel.Properties;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack;
 using Microsoft.WindowsAPICodePack.Taskbar;
 
 namespace DalleTia.Panel
@@ -56,14 +54,14 @@ namespace DalleTia.Panel
 			MENUITEMINFO mii = new MENUITEMINFO();
 			// cbSize must match the marshalled struct size or InsertMenuItem rejects the call.
 			mii.cbSize = (uint)Marshal.SizeOf(mii);
-			mii.fMask  = MIIM.MIIM_FTYPE;
+			mii.fMask  = MIIM_FTYPE;
 			mii.fType  = MFT_SEPARATOR;
 			InsertMenuItem(hMenu, 5, true, ref mii);
 
 			// バージョン情報挿入
 			MENUITEMINFO mv = new MENUITEMINFO();
 			mv.cbSize    = (uint)Marshal.SizeOf(mv);
-			mv.fMask     = MIIM.MIIM_STRING | MIIM.MIIM_ID;
+			mv.fMask     = MIIM_STRING | MIIM_ID;
 			mv.wID       = 4;
 			mv.dwTypeData = "バージョン情報";
 			InsertMenuItem(hMenu, 6, true, ref mv);
@@ -71,7 +69,7 @@ namespace DalleTia.Panel
 			// 区切り線挿入
 			MENUITEMINFO mii2 = new MENUITEMINFO();
 			mii2.cbSize = (uint)Marshal.SizeOf(mii2);
-			mii2.fMask  = MIIM.MIIM_FTYPE;
+			mii2.fMask  = MIIM_FTYPE;
 			mii2.fType  = MFT_SEPARATOR;
 			// Inserted by position after the About item, so it shifts About down one: the
 			// separator lands at 5 and About moves to 6.
@@ -80,7 +78,7 @@ namespace DalleTia.Panel
 			// ヘルプ挿入
 			MENUITEMINFO mv2 = new MENUITEMINFO();
 			mv2.cbSize     = (uint)Marshal.SizeOf(mv2);
-			mv2.fMask      = MIIM.MIIM_STRING | MIIM.MIIM_ID;
+			mv2.fMask      = MIIM_STRING | MIIM_ID;
 			mv2.wID        = 1;
 			mv2.dwTypeData = "ヘルプ";
 			// Also goes in at position 6, ahead of About, so the final order is separator, Help,
@@ -381,6 +379,87 @@ namespace DalleTia.Panel
 
 				regEnv.Close();
 			}
+		}
+
+		/// <summary>
+		/// Saves everything LoadPref reads, in the same keys and kinds, and leaves the clipboard
+		/// chain.
+		/// </summary>
+		private void PanelForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			SetCBViewer(false);
+
+			RegistryKey regPos = Registry.CurrentUser.CreateSubKey(c_regAppSubKey + c_regPosSubKey);
+			if (WindowState == FormWindowState.Normal)
+			{
+				regPos.SetValue(c_regPosLeftEntry, Left, RegistryValueKind.DWord);
+				regPos.SetValue(c_regPosTopEntry, Top, RegistryValueKind.DWord);
+			}
+			regPos.Close();
+
+			RegistryKey regPref = Registry.CurrentUser.CreateSubKey(c_regAppSubKey + c_regPrefSubKey);
+			regPref.SetValue(c_regPrefPairEntry, m_curPair);
+			regPref.SetValue(c_regPrefStyleEntry, m_curStyle);
+			regPref.SetValue(c_regPrefWatchSpeechLanguageEntry, m_watchSpeechLang);
+			regPref.Close();
+
+			RegistryKey regEnv = Registry.CurrentUser.CreateSubKey(c_regAppSubKey + c_regEnvSubKey);
+			regEnv.SetValue(c_regEnvTopMostModeEntry, m_topMostMode ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvShowTransIcon, m_showTransIcon ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvShowSmallIcon, m_showIcon, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvResidentEntry, m_resident ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvCheckNewsEntry, m_checkNews ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvWatchMethodEntry, (int)m_watchMethod, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvWatchCommandEntry, (int)m_watchCommand, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvWatchShiftKeyEntry, m_watchShiftKey ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvWatchCtrlKeyEntry, m_watchCtrlKey ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.SetValue(c_regEnvWatchAltKeyEntry, m_watchAltKey ? 1 : 0, RegistryValueKind.DWord);
+			regEnv.Close();
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			switch (m.Msg)
+			{
+				case WM_DRAWCLIPBOARD:
+					if (m_SetClipboardViewer && Clipboard.ContainsText())
+					{
+						WatchByCBViewer(Clipboard.GetText());
+					}
+					if (m_nextClipboardViewer != IntPtr.Zero)
+					{
+						SendMessage(m_nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+					}
+					break;
+
+				case WM_CHANGECBCHAIN:
+					// The viewer leaving is the next one: link to the one after it; otherwise pass
+					// the notice on down the chain.
+					if (m.WParam == m_nextClipboardViewer)
+					{
+						m_nextClipboardViewer = m.LParam;
+					}
+					else if (m_nextClipboardViewer != IntPtr.Zero)
+					{
+						SendMessage(m_nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+					}
+					break;
+
+				case WM_SYSCOMMAND:
+					// The items the constructor put in the system menu: 1 is help, 4 is about.
+					if (m.WParam == (IntPtr)1)
+					{
+						ShowHelp_Click(this, EventArgs.Empty);
+						return;
+					}
+					if (m.WParam == (IntPtr)4)
+					{
+						About_Click(this, EventArgs.Empty);
+						return;
+					}
+					break;
+			}
+			base.WndProc(ref m);
 		}
 
 		#region Control Position

@@ -5,12 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Shell;
 using LOGICALTECHTOUCHLIBLib;
 using SELECTIONSNIFFERLib;
-using DalleTiaControls;
 using FILTERLANGUAGESLib;
-using TSLanguagePairMenu;
 using Panel.DictionaryBrowserLight;
 using Panel.TranslatorAssistantLight;
 using DalleTia.Panel.Properties;
@@ -579,6 +576,106 @@ namespace DalleTia.Panel
 			return true;
 		}
 
+		private bool SetWatch(bool watch)
+		{
+			m_watch = watch;
+			// Only the chosen method runs: touch polls with the panel timer, clipboard joins the
+			// viewer chain.
+			SetTouch(m_watch && m_watchMethod == WATCHMETHOD.TOUCH);
+			SetCBViewer(m_watch && m_watchMethod == WATCHMETHOD.CLIPBOARD);
+			if (m_watch)
+			{
+				ShowWatchForm();
+			}
+			else
+			{
+				HideWatchForm();
+			}
+			SetWatchImage();
+			return true;
+		}
+
+		private void WatchButton_Click(object sender, EventArgs e)
+		{
+			SetWatch(!m_watch);
+		}
+
+		private void SetupPairMenu()
+		{
+			m_langPairMenuClass = new TSLanguagePairMenu.TSLanguagePairMenuClass(m_helper, m_filterLPairClass);
+			m_langPairMenuClass.SetupMenu(btLanguagePair, LanguagePair_Click);
+		}
+
+		private void LanguagePair_Click(object sender, EventArgs e)
+		{
+			SetLanguagePair((string)((ToolStripItem)sender).Tag, false);
+		}
+
+		/// <summary>
+		/// Sets the translation direction and rebuilds the style list, which belongs to the pair;
+		/// the style items go before the separator that heads the style manager item.
+		/// </summary>
+		private bool SetLanguagePair(string pair, bool forceUpdate)
+		{
+			if (m_curPair != pair || forceUpdate)
+			{
+				m_curPair = pair;
+				m_langPairMenuClass.CheckPair(btLanguagePair, pair);
+				btLanguagePair.ToolTipText = m_helper.GetUILanguagePair(pair, LVXHELPERLib.UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
+
+				m_styles = (Array)m_helper.GetPrefsNames(pair);
+				m_uiStyles = (Array)m_helper.GetUIPrefsNames2(pair, m_styles);
+				while (btTranslateStyle.DropDownItems[0] != toolStripSeparator13)
+				{
+					btTranslateStyle.DropDownItems.RemoveAt(0);
+				}
+				for (int i = 0; i < m_styles.Length; i++)
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem((string)m_uiStyles.GetValue(i));
+					item.Tag = m_styles.GetValue(i);
+					item.Click += new EventHandler(TransStyle_Click);
+					btTranslateStyle.DropDownItems.Insert(i, item);
+				}
+				SetTransStyle(m_curStyle, true);
+			}
+			return true;
+		}
+
+		private void TransStyle_Click(object sender, EventArgs e)
+		{
+			SetTransStyle((string)((ToolStripItem)sender).Tag, false);
+		}
+
+		/// <summary>
+		/// A style the pair does not have gives way to the pair's first style.
+		/// </summary>
+		private bool SetTransStyle(string style, bool forceUpdate)
+		{
+			if (m_curStyle != style || forceUpdate)
+			{
+				int index = Array.IndexOf(m_styles, style);
+				if (index < 0 && m_styles.Length > 0)
+				{
+					index = 0;
+				}
+				m_curStyle = index < 0 ? "" : (string)m_styles.GetValue(index);
+				btTranslateStyle.Text = index < 0 ? "" : (string)m_uiStyles.GetValue(index);
+				for (int i = 0; i < m_styles.Length; i++)
+				{
+					((ToolStripMenuItem)btTranslateStyle.DropDownItems[i]).Checked = (i == index);
+				}
+			}
+			return true;
+		}
+
+		private void AddSpeechLangMenu(string lang)
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem(m_helper.GetUILanguageName(lang, LVXHELPERLib.UILANGUAGETYPE.UILANGUAGE_LANGUAGE_ONLY, LVXHELPERLib.UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE));
+			item.Tag = lang;
+			item.Click += new EventHandler(SpeechLang_Click);
+			btSpeech.DropDownItems.Add(item);
+		}
+
 		private bool SetWatchKey(bool shift, bool ctrl, bool alt)
 		{
 			m_watchShiftKey = shift;
@@ -627,6 +724,49 @@ namespace DalleTia.Panel
 				SetWatch(dlg.Watch);
 			}
 			m_modalLocking = false;
+		}
+
+		private void SetTopMostMode(bool topMostMode)
+		{
+			m_topMostMode = topMostMode;
+			TopMost = topMostMode;
+		}
+
+		private void SetShowTransIcon(bool showTransIcon)
+		{
+			m_showTransIcon = showTransIcon;
+			showTransIconActive = showTransIcon;
+		}
+
+		private void SetResident(bool resident)
+		{
+			m_resident = resident;
+			miResident.Checked = resident;
+			SetAutoStartState(resident);
+		}
+
+		private void SetCheckNews(bool checkNews)
+		{
+			m_checkNews = checkNews;
+		}
+
+		/// <summary>
+		/// The licence item starts the install folder's licence tool, and is hidden when there is
+		/// none.
+		/// </summary>
+		private void SetupLicenceMenu()
+		{
+			string folder = (string)Registry.GetValue(c_regProductInfoKey, c_regInstallFolderEntry, "");
+			LV_Licence.Visible = !string.IsNullOrEmpty(folder) && System.IO.File.Exists(folder + c_execLicence);
+			if (LV_Licence.Visible)
+			{
+				LV_Licence.Click += (sender, e) => System.Diagnostics.Process.Start(folder + c_execLicence);
+			}
+		}
+
+		private void SetupDicLinkage()
+		{
+			LVDict.Visible = LVDict.Enabled = !string.IsNullOrEmpty((string)Registry.GetValue(c_regUpdateInfoKey, c_regLVEDEntry, ""));
 		}
 
 		private void SetAutoStartState(bool resident)
@@ -1137,6 +1277,22 @@ namespace DalleTia.Panel
 		private void Edit_Style_Click(object sender, System.EventArgs e)
 		{
 			StyleManagerCommand();
+		}
+
+		private void Style_StyleManager_Click(object sender, System.EventArgs e)
+		{
+			StyleManagerCommand();
+		}
+
+		private void StyleManagerCommand()
+		{
+			try
+			{
+				m_moduleInfo.StyleManagerCommand(m_curPair, m_curStyle);
+			}
+			catch
+			{
+			}
 		}
 
 		private void Setup_Proxy_Click(object sender, System.EventArgs e)

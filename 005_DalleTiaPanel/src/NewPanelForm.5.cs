@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 
-using DalleTia.LVHelper;
-using DalleTia.KoryaV16.resource;
 
 using System.Diagnostics.Eventing.Reader;
-using DalleTia.StyleManager;
 
 namespace DalleTia.Panel
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using DalleTia;
 using DalleTia.Panel.Properties;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Forms.VisualStyles;
 
 namespace DalleTia.Panel

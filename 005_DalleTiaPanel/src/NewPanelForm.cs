@@ -15,20 +15,6 @@ using System.Drawing;
     using System.Timers;
 using System.Globalization;
 
-using IOLEObject = global::DalleTia.Interfaces.IOLEObject;
-using OLEMiscFlags = global::DalleTia.Interfaces.OLEMiscFlags;
-using OLECMDID = global::DalleTia.Interfaces.OLECMDID;
-using IOleCommandTarget = global::DalleTia.Interfaces.IOleCommandTarget;
-using OLECMDF = global::DalleTia.Interfaces.OLECMDF;
-using OLECMDTEXT = global::DalleTia.Interfaces.OLECMDTEXT;
-using OLECMD = global::DalleTia.Interfaces.OLECMD;
-using OLECMDEXECOPT = global::DalleTia.Interfaces.OLECMDEXECOPT;
-using ITranslationServices = global::DalleTia.Interfaces.ITranslationServices;
-using IModuleInfo2 = global::DalleTia.Interfaces.IModuleInfo2;
-using ITDBListPair = global::DalleTia.Interfaces.ITDBListPair;
-using ICMapEntry = global::DalleTia.Interfaces.ICMapEntry;
-using IModuleInfoEvents = global::DalleTia.Interfaces.IModuleInfoEvents;
-using IModuleCallback = global::DalleTia.Interfaces.IModuleCallback;
 
 using SELECTIONSNIFFERLib;
 using System.Security.Principal;

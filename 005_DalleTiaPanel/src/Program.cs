@@ -10,7 +10,7 @@ namespace DalleTia.Panel
 	/// </summary>
 	static class Program
 	{
-        private const string MUTEX = "K16TransPanel";
+        internal const string MUTEX = "K16TransPanel";
         
 
         #region Native Method Call

@@ -27,3 +27,23 @@ namespace TAROHELPERLib
         public void LVSpeechWithSelectLanguage(string text) { Console.WriteLine("Speech\t" + text); }
     }
 }
+
+namespace DBLHELPERLib
+{
+    /// <summary>Dictionary lookup: the glossary entries of the pair found in the text.</summary>
+    public class DictionaryLookupHelperClass
+    {
+        private readonly EngineData fData = EngineData.Load();
+
+        /// <summary>One "word\ttranslation" entry per word found; the system modes also list the pair.</summary>
+        public object LookupWord(string pair, string text, LOOKUPMODETYPE mode)
+        {
+            var entries = new System.Collections.Generic.List<string>();
+            foreach (var entry in fData.Lookup(pair, text))
+            {
+                entries.Add(entry.Key + "\t" + entry.Value + (mode == LOOKUPMODETYPE.LOOKUP_END_USER ? "" : "\t" + pair));
+            }
+            return entries.ToArray();
+        }
+    }
+}

@@ -70,7 +70,7 @@ namespace DalleTia.Panel
         public static Process GetPreviousProcess()
         {
             Process thisProc = Process.GetCurrentProcess();
-            Process[] procs = Process.GetProcessesByName(thisProc.ProcessName);
+            Process[] procs = GetProcessesByName(thisProc.ProcessName);
             foreach (Process proc in procs)
             {
                 // Same process name alone is not enough; the executable path must also match,
@@ -80,6 +80,28 @@ namespace DalleTia.Panel
                     return proc;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Under Mono another Mono process is named after the runtime, so there the program is
+        /// found by its command line.
+        /// </summary>
+        private static Process[] GetProcessesByName(string name)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return Process.GetProcessesByName(name);
+            return Array.FindAll(Process.GetProcesses(), proc =>
+            {
+                try
+                {
+                    string[] cmdline = System.IO.File.ReadAllText("/proc/" + proc.Id + "/cmdline").Split('\0');
+                    return Array.Exists(cmdline, arg => System.IO.Path.GetFileNameWithoutExtension(arg) == name);
+                }
+                catch
+                {
+                    return false;
+                }
+            });
         }
 
         internal static void ProcessCommandLine(String[] args)

@@ -104,8 +104,8 @@ namespace DalleTia.Panel
         /// </summary>
         private void SnifferForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The helper is only released when Load managed to create it.
-            if(m_selsniff != null) {
+            // The helper is only released when Load managed to create it as a COM object.
+            if(m_selsniff != null && System.Runtime.InteropServices.Marshal.IsComObject(m_selsniff)) {
                 // 取得アクセサリリース
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_selsniff);
             }

@@ -24,12 +24,11 @@ namespace DalleTia.Tests
                 helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "hello world", "English to Japanese", "General");
                 var worker = TranslatorAssistantLightApplication.Worker;
                 Assert.True(worker.Alive);
-                Form form = Application.OpenForms.OfType<TranslationAssistantLightForm>().Single();
-                Assert.True(form.InvokeRequired);
+                var form = (Form)typeof(AppletWorker).GetField("fAppletForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(worker);
                 Assert.Equal(new[] { "hello world", "こんにちは 世界" }, Shown(form));
 
                 helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "good book", "English to Japanese", "General");
-                Assert.Same(form, Application.OpenForms.OfType<TranslationAssistantLightForm>().Single());
+                Assert.Single(Application.OpenForms.OfType<TranslationAssistantLightForm>(), f => f == form);
                 Assert.Equal(new[] { "good book", "good book" }, Shown(form));
 
                 form.Invoke(new Action(form.Close));

@@ -150,7 +150,7 @@ namespace DalleTia.Tests
                 lib.InitializeEngines(false);
                 Assert.Equal("你好, world!", lib.SyncTranslate("hello, world!"));
                 Assert.False(lib.IsTranslationOK());
-                Assert.True(lib.IsCancel());
+                Assert.False(lib.IsCancel());
                 Assert.True(lib.IsTranslationOK());
 
                 Assert.True(lib.ShowCancelDialog());

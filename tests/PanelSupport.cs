@@ -66,17 +66,30 @@ namespace DalleTia.Tests
         }
 
         /// <summary>Acts on the next modal window of type T once it is open, as a user would.</summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static void WhenShown<T>(Action<T> act, string typeName = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
                 if (form == null) return;
                 timer.Dispose();
                 act(form);
             };
             timer.Start();
+        }
+
+        /// <summary>Answers the next message box and returns its text, once the action has shown it.</summary>
+        public static string MessageOf(Action action)
+        {
+            string text = null;
+            WhenShown<Form>(box =>
+            {
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            }, "MessageBoxForm");
+            action();
+            return text;
         }
 
         public static T Control<T>(Form form, string name)

@@ -331,7 +331,8 @@ namespace DalleTia.Tests
                     about = string.Join("|", dlg.Controls.Cast<Control>().Select(c => c.Text));
                     dlg.Close();
                 });
-                p.Item("miAbout").PerformClick();
+                // The about item the constructor put in the system menu (WM_SYSCOMMAND, id 4).
+                typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p.Panel, new object[] { Message.Create(p.Panel.Handle, 0x0112, (IntPtr)4, IntPtr.Zero) });
                 Assert.Contains("KoryaV16\nDalleTiaPanel ", about);
 
                 // What minimizing does (Xvfb has no window manager to minimize the window).

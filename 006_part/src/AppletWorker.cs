@@ -49,8 +49,7 @@ internal class AppletWorker : IDisposable
          fAppletForm.Invoke( closeDelegate );
       else
       {
-        object[] closeParams = new object[]{closeDelegate};
-        closeDelegate.DynamicInvoke( closeParams );        
+        closeDelegate.DynamicInvoke();
       }   
       // Wait for applet to close
       fThread.Join();

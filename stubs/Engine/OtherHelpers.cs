@@ -47,3 +47,11 @@ namespace DBLHELPERLib
         }
     }
 }
+
+namespace TranslatorAssistantLib
+{
+    /// <summary>The Translation Assistant application's COM class.</summary>
+    public class TranslationAssistantApplicationClass
+    {
+    }
+}

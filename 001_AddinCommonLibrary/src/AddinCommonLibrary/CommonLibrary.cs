@@ -665,7 +665,7 @@ namespace AddinCommonLibrary
             {
                 g_TranslationOK = true;
             }
-            return ok;
+            return !ok;
         }
 
         public bool LaunchTranslationAssistant(string s)

@@ -9,12 +9,6 @@ namespace DalleTia.Tests
 {
     public class AppletTests
     {
-        private static string[] Shown(Form form)
-        {
-            var light = (TranslationAssistantLightForm)form;
-            return (string[])form.Invoke(new Func<string[]>(() => new[] { light.SourceBox.Text, light.TranslationBox.Text }));
-        }
-
         [Fact]
         public void LaunchOpensTheWindowOnItsThreadAndReusesIt()
         {
@@ -24,12 +18,12 @@ namespace DalleTia.Tests
                 helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "hello world", "English to Japanese", "General");
                 var worker = TranslatorAssistantLightApplication.Worker;
                 Assert.True(worker.Alive);
-                var form = (Form)typeof(AppletWorker).GetField("fAppletForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(worker);
-                Assert.Equal(new[] { "hello world", "こんにちは 世界" }, Shown(form));
+                TranslationAssistantLightForm form = PanelTests.Applet();
+                Assert.Equal(new[] { "hello world", "こんにちは 世界" }, PanelTests.Shown(form));
 
                 helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "good book", "English to Japanese", "General");
                 Assert.Single(Application.OpenForms.OfType<TranslationAssistantLightForm>(), f => f == form);
-                Assert.Equal(new[] { "good book", "good book" }, Shown(form));
+                Assert.Equal(new[] { "good book", "good book" }, PanelTests.Shown(form));
 
                 form.Invoke(new Action(form.Close));
                 for (int i = 0; i < 100 && worker.Alive; i++) System.Threading.Thread.Sleep(50);

@@ -185,7 +185,7 @@ namespace DalleTia.Tests
                 string[] lines = engine.Output.Replace("\r", "").TrimEnd('\n').Split('\n');
                 Assert.Equal(new[]
                 {
-                    "Launch\tK16TranslationAssistant.Application\t0\ta\tEnglish to Japanese\tGeneral",
+                    "TranslationAssistant\ta\tEnglish to Japanese\tGeneral",
                     "Launch\tK16DictionaryBrowserLight.Application\t0\tb\tEnglish to Japanese\tGeneral",
                     "Launch\tK16SearchTranslator.Application\t0\tc\tEnglish to Japanese\tGeneral",
                     "Speech\td",

@@ -76,7 +76,7 @@ namespace DalleTia.Tests
                 host.Press("K16_Target", 2);
                 Assert.Equal(7 + 1, host.Invalidated.Count);
                 host.Press("K16_SendToTA");
-                Assert.Contains("Launch\tK16TranslationAssistant.Application\t0\thello\tEnglish to Chinese\t", engine.Output);
+                Assert.Contains("TranslationAssistant\thello\tEnglish to Chinese\t", engine.Output);
             }
         }
 
@@ -134,7 +134,7 @@ namespace DalleTia.Tests
                 }
                 Assert.Equal(new[]
                 {
-                    "Launch\tK16TranslationAssistant.Application\t0\thello\tEnglish to Japanese\tGeneral",
+                    "TranslationAssistant\thello\tEnglish to Japanese\tGeneral",
                     "Launch\tK16DictionaryBrowserLight.Application\t0\thello\tEnglish to Japanese\tGeneral",
                     "Launch\tK16SearchTranslator.Application\t0\thello\tEnglish to Japanese\tGeneral",
                     "Speech\thello",

@@ -23,14 +23,15 @@ namespace DalleTia.Tests
             return engine.Output.Replace("\r", "").Split('\n').Where(l => l.Length > 0).ToArray();
         }
 
-        private static TranslationAssistantLightForm Applet()
+        /// <summary>The light translation window that the applet's worker runs.</summary>
+        internal static TranslationAssistantLightForm Applet()
         {
-            TranslationAssistantLightForm form = null;
-            PanelScope.PumpUntil(() => (form = Application.OpenForms.OfType<TranslationAssistantLightForm>().FirstOrDefault(f => f.InvokeRequired)) != null);
-            return form;
+            var worker = TranslatorAssistantLightApplication.Worker;
+            PanelScope.PumpUntil(() => worker.Alive);
+            return (TranslationAssistantLightForm)typeof(AppletWorker).GetField("fAppletForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(worker);
         }
 
-        private static string[] Shown(TranslationAssistantLightForm form)
+        internal static string[] Shown(TranslationAssistantLightForm form)
         {
             return (string[])form.Invoke(new Func<string[]>(() => new[] { form.SourceBox.Text, form.TranslationBox.Text }));
         }
@@ -152,7 +153,7 @@ namespace DalleTia.Tests
                 Assert.Equal(new[]
                 {
                     "Launch\tK16EWDictionaryBrowserExe.Application\t0\thello\t\t",
-                    "Launch\tK16TranslationAssistant.Application\t0\t\tEnglish to Japanese\tGeneral",
+                    "TranslationAssistant\t\tEnglish to Japanese\tGeneral",
                     "Launch\tK16ToolsCallCOM.LPToolsCOM\t8\t\tEnglish to Japanese\t",
                     "Launch\tK16DictionaryBrowserLight.Application\t0\t\tEnglish to Japanese\tGeneral",
                     "Launch\tK16ToolsCallCOM.LPToolsCOM\t3\t\tEnglish to Japanese\t",

@@ -93,9 +93,9 @@ namespace k14Word2010AddIn
             // GetTypeFromProgID returns null when the ProgID is not registered. In that case the
             // placeholder is replaced with an empty string, which leaves those controls out of the
             // ribbon.
-            if (Type.GetTypeFromProgID(kProgID_SearchTranslator) != null) retXML = retXML.Replace(fXmlReplaseSearchTrans, STXML);
+            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_SearchTranslator) != null) retXML = retXML.Replace(fXmlReplaseSearchTrans, STXML);
             else retXML = retXML.Replace(fXmlReplaseSearchTrans, "");
-            if (Type.GetTypeFromProgID(kProgID_LVSpeech) != null) retXML = retXML.Replace(fXmlReplaseLVSpeech, LSXML);
+            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_LVSpeech) != null) retXML = retXML.Replace(fXmlReplaseLVSpeech, LSXML);
             else retXML = retXML.Replace(fXmlReplaseLVSpeech, "");
 
             return retXML;

@@ -2,26 +2,20 @@
 // on the Excel stand-in (stubs/Office). Usage:
 //   ExcelHost <control-id>[:<item index>] <selection, e.g. A1:B2> [<cell>=<value> ...]
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
-using Microsoft.Office.Core;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ExcelHost
 {
-    public class ExcelAddInHost : IRuntimeServiceProvider, IHostItemProvider, IRibbonUI
+    public class ExcelAddInHost : OfficeHost.RibbonHost
     {
-        public readonly Excel.Application Application = new Excel.Application();
-        public readonly List<string> Invalidated = new List<string>();
+        public readonly Excel.Application Application;
         public Excel2007AddIn.ThisAddIn AddIn;
-        public IRibbonExtensibility Ribbon;
-        public XDocument CustomUI;
 
+        /// <param name="selection">null: no workbook is open.</param>
         /// <param name="cells">"A1=text" entries; a number is stored as a number.</param>
-        public ExcelAddInHost(string selection, params string[] cells)
+        public ExcelAddInHost(string selection, params string[] cells) : this(new Excel.Application())
         {
             if (selection == null) return;
             Application.ActiveWorkbook = new Excel.Workbook(Application);
@@ -35,39 +29,17 @@ namespace ExcelHost
             Application.Selection = Sheet.get_Range(selection);
         }
 
+        private ExcelAddInHost(Excel.Application application) : base(application)
+        {
+            Application = application;
+        }
+
         public Excel.Worksheet Sheet => Application.ActiveWorkbook.Sheet;
 
-        /// <summary>Creates the add-in, runs its start, takes its ribbon and loads it.</summary>
         public void Start()
         {
             AddIn = new Excel2007AddIn.ThisAddIn(this);
-            AddIn.Initialize();
-            AddIn.FinishInitialization();
-            AddIn.InitializeDataBindings();
-            Ribbon = (IRibbonExtensibility)((IServiceProvider)AddIn).GetService(typeof(IRibbonExtensibility));
-            CustomUI = XDocument.Parse(Ribbon.GetCustomUI("Microsoft.Excel.Workbook"));
-            Call((string)CustomUI.Root.Attribute("onLoad"), this);
-        }
-
-        public object Call(string callback, params object[] args)
-        {
-            return Ribbon.GetType().GetMethod(callback).Invoke(Ribbon, args);
-        }
-
-        /// <summary>Runs the callback the XML names for the control; a drop-down gets the item.</summary>
-        public void Press(string controlId, int index = 0)
-        {
-            XElement control = CustomUI.Descendants().First(e => (string)e.Attribute("id") == controlId);
-            var ribbonControl = new RibbonControl(controlId);
-            if (control.Name.LocalName == "dropDown")
-            {
-                string itemId = (string)Call((string)control.Attribute("getItemID"), ribbonControl, index);
-                Call((string)control.Attribute("onAction"), ribbonControl, itemId, index);
-            }
-            else
-            {
-                Call((string)control.Attribute("onAction"), ribbonControl);
-            }
+            Load(AddIn, "Microsoft.Excel.Workbook");
         }
 
         public void Print(TextWriter output)
@@ -80,37 +52,11 @@ namespace ExcelHost
             }
         }
 
-        public object GetService(Type serviceType)
-        {
-            return serviceType == typeof(IHostItemProvider) ? this : null;
-        }
-
-        public void GetHostObject(string primaryType, string primaryCookie, out object hostObject)
-        {
-            hostObject = Application;
-        }
-
-        public void InvalidateControl(string ControlID)
-        {
-            Invalidated.Add(ControlID);
-        }
-
-        private class RibbonControl : IRibbonControl
-        {
-            public RibbonControl(string id)
-            {
-                Id = id;
-            }
-
-            public string Id { get; }
-        }
-
         public static int Main(string[] args)
         {
-            string[] control = args[0].Split(':');
             var host = new ExcelAddInHost(args[1], args.Skip(2).ToArray());
             host.Start();
-            host.Press(control[0], control.Length > 1 ? int.Parse(control[1]) : 0);
+            host.Press(args[0]);
             host.Print(Console.Out);
             host.AddIn.OnShutdown();
             return 0;

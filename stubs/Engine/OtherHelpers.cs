@@ -50,8 +50,27 @@ namespace DBLHELPERLib
 
 namespace TranslatorAssistantLib
 {
-    /// <summary>The Translation Assistant application's COM class.</summary>
+    /// <summary>
+    /// The Translation Assistant application, activated by its ProgID: it keeps the text last sent
+    /// to it and the engine's translation of it (one application per machine, so the state is shared).
+    /// </summary>
+    [System.Runtime.InteropServices.ProgId("K16TranslationAssistant.Application")]
     public class TranslationAssistantApplicationClass
     {
+        private static string s_target = "";
+
+        public void SetCommandParam(int command, string text, string pair, string style)
+        {
+            Console.WriteLine("TranslationAssistant\t" + text + "\t" + pair + "\t" + style);
+            var engine = new XlateHelperClass();
+            engine.SetEnginePairAndPrefs(pair, style);
+            s_target = string.IsNullOrEmpty(text) ? "" : engine.SyncTranslate(text);
+        }
+
+        /// <summary>The current translation in the assistant's target pane.</summary>
+        public string GetTargetText()
+        {
+            return s_target;
+        }
     }
 }

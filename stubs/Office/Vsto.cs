@@ -126,3 +126,37 @@ namespace Microsoft.Office.Core
         string Id { get; }
     }
 }
+
+namespace Microsoft.Office.Tools
+{
+    /// <summary>VSTO 4's factory of a host's extensions; the host hands one to the add-in.</summary>
+    public interface Factory
+    {
+        Ribbon.RibbonFactory GetRibbonFactory();
+    }
+}
+
+namespace Microsoft.Office.Tools.Word
+{
+    public interface ApplicationFactory : Factory
+    {
+    }
+}
+
+namespace Microsoft.Office.Tools.Ribbon
+{
+    public class RibbonFactory
+    {
+    }
+
+    /// <summary>The add-in's designer ribbons, made with the host's ribbon factory.</summary>
+    public class RibbonCollectionBase
+    {
+        protected RibbonCollectionBase(RibbonFactory factory)
+        {
+            Factory = factory;
+        }
+
+        public RibbonFactory Factory { get; }
+    }
+}

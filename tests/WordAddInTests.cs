@@ -25,6 +25,16 @@ namespace DalleTia.Tests
             return host;
         }
 
+        /// <summary>Installs or removes the search translation and speech components.</summary>
+        private static void RegisterSearchAndSpeech(bool installed)
+        {
+            foreach (string progId in new[] { "K16SearchTranslator.Application", "K16Agent.LVSpeech" })
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree(progId, false);
+                if (installed) Registry.ClassesRoot.CreateSubKey(progId + @"\CLSID").SetValue("", "{" + Guid.NewGuid() + "}");
+            }
+        }
+
         private static string Printed(WordAddInHost host)
         {
             var output = new StringWriter();
@@ -45,8 +55,7 @@ namespace DalleTia.Tests
                 Assert.DoesNotContain("K16_AddinSpeech", xml);
                 Assert.NotNull(k14Word2010AddIn.Globals.Ribbons.Factory);
             }
-            Registry.ClassesRoot.CreateSubKey(@"K16SearchTranslator.Application\CLSID").SetValue("", "{3A0E7F35-1B6C-4E55-8B4F-3C2D1E0F9A11}");
-            Registry.ClassesRoot.CreateSubKey(@"K16Agent.LVSpeech\CLSID").SetValue("", "{5B0A7C8E-1D2F-4E3A-9B4C-6D7E8F901234}");
+            RegisterSearchAndSpeech(true);
             try
             {
                 using (new EngineScope("English to Japanese", "Japanese to English", "English to Chinese"))
@@ -61,8 +70,7 @@ namespace DalleTia.Tests
             }
             finally
             {
-                Registry.ClassesRoot.DeleteSubKeyTree("K16SearchTranslator.Application", false);
-                Registry.ClassesRoot.DeleteSubKeyTree("K16Agent.LVSpeech", false);
+                RegisterSearchAndSpeech(false);
             }
         }
 
@@ -119,8 +127,7 @@ namespace DalleTia.Tests
         public void TranslationAssistantAndToolsGetTheSelection()
         {
             EngineScope.DeleteUserKey(StatusKey);
-            Registry.ClassesRoot.CreateSubKey(@"K16SearchTranslator.Application\CLSID").SetValue("", "{3A0E7F35-1B6C-4E55-8B4F-3C2D1E0F9A11}");
-            Registry.ClassesRoot.CreateSubKey(@"K16Agent.LVSpeech\CLSID").SetValue("", "{5B0A7C8E-1D2F-4E3A-9B4C-6D7E8F901234}");
+            RegisterSearchAndSpeech(true);
             try
             {
                 using (var engine = new EngineScope("English to Japanese"))
@@ -147,8 +154,7 @@ namespace DalleTia.Tests
             }
             finally
             {
-                Registry.ClassesRoot.DeleteSubKeyTree("K16SearchTranslator.Application", false);
-                Registry.ClassesRoot.DeleteSubKeyTree("K16Agent.LVSpeech", false);
+                RegisterSearchAndSpeech(false);
             }
         }
 

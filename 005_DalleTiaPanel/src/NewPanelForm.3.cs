@@ -735,7 +735,6 @@ namespace DalleTia.Panel
 		private void SetShowTransIcon(bool showTransIcon)
 		{
 			m_showTransIcon = showTransIcon;
-			showTransIconActive = showTransIcon;
 		}
 
 		private void SetResident(bool resident)

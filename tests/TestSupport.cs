@@ -14,25 +14,23 @@ namespace DalleTia.Tests
         private readonly StringWriter fCapture = new StringWriter();
         private readonly string fFile;
 
-        /// <param name="pairs">"English to Japanese" style pairs; every language named gets a row.</param>
+        /// <param name="pairs">"English to Japanese" style pairs, each with two styles; English, Japanese and Chinese are the languages.</param>
         public EngineScope(params string[] pairs)
         {
+            fFile = Path.GetTempFileName();
+            var rows = new System.Collections.Generic.List<string>();
+            foreach (string lang in new[] { "English", "Japanese", "Chinese" })
+                rows.Add("language\t" + lang + "\t" + lang + "UI\t" + lang + "Font");
+            foreach (string pair in pairs)
             {
-                fFile = Path.GetTempFileName();
-                var rows = new System.Collections.Generic.List<string>();
-                foreach (string lang in new[] { "English", "Japanese", "Chinese" })
-                    rows.Add("language\t" + lang + "\t" + lang + "UI\t" + lang + "Font");
-                foreach (string pair in pairs)
-                {
-                    rows.Add("pair\t" + pair);
-                    rows.Add("style\t" + pair + "\tGeneral\tGeneralUI");
-                    rows.Add("style\t" + pair + "\tBusiness\tBusinessUI");
-                }
-                rows.Add("word\tEnglish to Japanese\thello\tこんにちは");
-                rows.Add("word\tEnglish to Japanese\tworld\t世界");
-                rows.Add("word\tEnglish to Chinese\thello\t你好");
-                File.WriteAllLines(fFile, rows);
+                rows.Add("pair\t" + pair);
+                rows.Add("style\t" + pair + "\tGeneral\tGeneralUI");
+                rows.Add("style\t" + pair + "\tBusiness\tBusinessUI");
             }
+            rows.Add("word\tEnglish to Japanese\thello\tこんにちは");
+            rows.Add("word\tEnglish to Japanese\tworld\t世界");
+            rows.Add("word\tEnglish to Chinese\thello\t你好");
+            File.WriteAllLines(fFile, rows);
             Environment.SetEnvironmentVariable("ENGINE_STANDIN_DATA", fFile);
             Console.SetOut(fCapture);
         }
@@ -49,7 +47,7 @@ namespace DalleTia.Tests
         {
             Console.SetOut(fOut);
             Environment.SetEnvironmentVariable("ENGINE_STANDIN_DATA", null);
-            if (fFile != null) File.Delete(fFile);
+            File.Delete(fFile);
         }
     }
 }

@@ -20,12 +20,9 @@ namespace k14Word2010AddIn
 		private const string fHelpContents				= @"html/office/word/top_2010.htm";
 
 		/// <summary>
-		/// Character codes that AdjustTextString maps or drops when it builds text for the
-		/// Translation Assistant.
+		/// Character codes that AdjustTextString maps when it builds text for the Translation
+		/// Assistant; other control codes are dropped.
 		/// </summary>
-		private const int	lvxCodeInlineShape			= 1;
-		private const int	lvxCodeFootnote				= 2;
-		private const int	lvxCodeComment				= 5;
 		private const int	lvxCodeTAB					= (int)'\t';
 		private const int	lvxCodeCR					= 11;
 		private const int	lvxCodeCRLF					= 13;
@@ -420,7 +417,6 @@ namespace k14Word2010AddIn
 					{
 						strResult += " ";
 					}
-					// lvxCodeInlineShape, lvxCodeFootnote, lvxCodeComment and other codes are dropped.
 				}
 			}
 

@@ -97,13 +97,19 @@ namespace DalleTia.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        /// <summary>Sets the X11 PRIMARY selection, the text "selected in the front window".</summary>
-        public static void Select(string text)
+        /// <summary>Sets the X11 PRIMARY selection, the text "selected in the front window"; with "clipboard", copies it as another program does.</summary>
+        public static void Select(string text, string selection = "primary")
         {
-            var xclip = Process.Start(new ProcessStartInfo("xclip", "-i -selection primary") { UseShellExecute = false, RedirectStandardInput = true });
+            var xclip = Process.Start(new ProcessStartInfo("xclip", "-i -selection " + selection) { UseShellExecute = false, RedirectStandardInput = true });
             xclip.StandardInput.Write(text);
             xclip.StandardInput.Close();
             xclip.WaitForExit(5000);
+        }
+
+        /// <summary>Holds or releases a key on the X keyboard.</summary>
+        public static void Key(string action, string key)
+        {
+            Process.Start(new ProcessStartInfo("xdotool", action + " " + key) { UseShellExecute = false }).WaitForExit(5000);
         }
 
         public void Dispose()

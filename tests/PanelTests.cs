@@ -212,22 +212,17 @@ namespace DalleTia.Tests
             using (new EngineScope(Pairs))
             using (var p = new PanelScope())
             {
-                MethodInfo wndProc = typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-                Action copied = () => wndProc.Invoke(p.Panel, new object[] { Message.Create(p.Panel.Handle, 776, IntPtr.Zero, IntPtr.Zero) });
-
                 p.Item("miWatch_Clipboard").PerformClick();
                 p.Call("WatchButton_Click", p.Panel, EventArgs.Empty);
                 var translation = p.Field<TranslationAssistantLightForm>("fTouchTranslationForm");
                 Assert.True(translation.Visible);
-                Clipboard.SetText("hello world");
-                copied();
-                Assert.Equal("こんにちは 世界", translation.TranslationBox.Text);
+                PanelScope.Select("hello world", "clipboard");
+                Assert.True(PanelScope.PumpUntil(() => translation.TranslationBox.Text == "こんにちは 世界"));
 
                 p.Item("miWatch_Lookup").PerformClick();
                 var lookup = p.Field<DictionaryBrowserLightForm>("fTouchLookupForm");
-                Clipboard.SetText("hello there");
-                copied();
-                Assert.Equal("hello\tこんにちは", lookup.EntryBox.Text);
+                PanelScope.Select("world hello", "clipboard");
+                Assert.True(PanelScope.PumpUntil(() => lookup.EntryBox.Text == "world\t世界" + Environment.NewLine + "hello\tこんにちは"));
                 Assert.False(translation.Visible);
 
                 p.Item("miWatch_Translate").PerformClick();
@@ -236,12 +231,21 @@ namespace DalleTia.Tests
                 PanelScope.Select("world");
                 Assert.True(PanelScope.PumpUntil(() => translation.TranslationBox.Text == "世界"));
 
-                // Shift is required and not held: nothing is read.
-                p.Call("SetWatchKey", true, false, false);
+                // Alt is required: nothing is read while it is up, the selection is read while it is held.
+                p.Call("SetWatchKey", false, false, true);
                 PanelScope.Select("hello");
                 Cursor.Position = new System.Drawing.Point(Cursor.Position.X + 50, Cursor.Position.Y + 50);
                 PanelScope.Pump(1500);
                 Assert.Equal("世界", translation.TranslationBox.Text);
+                PanelScope.Key("keydown", "alt");
+                try
+                {
+                    Assert.True(PanelScope.PumpUntil(() => translation.TranslationBox.Text == "こんにちは"));
+                }
+                finally
+                {
+                    PanelScope.Key("keyup", "alt");
+                }
 
                 translation.Close();
                 Assert.False(p.Field<bool>("m_watch"));

@@ -149,6 +149,21 @@ namespace DalleTia.Tests
         }
 
         [Fact]
+        public void ANumberCellIsSentAsItsText()
+        {
+            EngineScope.DeleteUserKey(StatusKey);
+            using (var engine = new EngineScope("English to Japanese"))
+            {
+                var host = Start("A1:B2", "A1=12", "B1=good morning", "B2=hello");
+                host.Press("K16_DictionaryViewer");
+                host.Press("K16_AddinSpeech");
+                Start("A1", "A1=7").Press("K16_AddinSpeech");
+                Assert.Equal("Launch\tK16DictionaryBrowserLight.Application\t0\t12\tEnglish to Japanese\tGeneral\n"
+                    + "Speech\t12\n\ngood morning\n\nhello\n\n\nSpeech\t7\n", engine.Output.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
         public void ShutdownSavesTheEngineStateForTheNextStart()
         {
             EngineScope.DeleteUserKey(StatusKey);

@@ -15,14 +15,19 @@ namespace DalleTia.Tests
         /// <summary>Word loads the add-in once per process; each test is a new Word.</summary>
         private static WordAddInHost Start(int first, int count, params string[] paragraphs)
         {
+            ResetGlobals();
+            var host = new WordAddInHost(first, count, paragraphs);
+            host.Start();
+            return host;
+        }
+
+        private static void ResetGlobals()
+        {
             Type globals = typeof(k14Word2010AddIn.ThisAddIn).Assembly.GetType("k14Word2010AddIn.Globals");
             foreach (string field in new[] { "_ThisAddIn", "_factory", "_ThisRibbonCollection" })
             {
                 globals.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
-            var host = new WordAddInHost(first, count, paragraphs);
-            host.Start();
-            return host;
         }
 
         /// <summary>Installs or removes the search translation and speech components.</summary>
@@ -146,15 +151,23 @@ namespace DalleTia.Tests
                         "TranslationStyleManager\tEnglish to Japanese\tGeneral",
                         "EditProductPreferences",
                     }) + "\n", engine.Output);
-
-                    host = Start(1, 0, "hello", "book");
-                    host.Press("K16_GetFromTA");
-                    Assert.Equal("hello\t\nこんにちは 世界\ngood\t\nbook\t\n", Printed(host));
                 }
             }
             finally
             {
                 RegisterSearchAndSpeech(false);
+            }
+        }
+
+        [Fact]
+        public void PastingFromTheTranslationAssistantInsertsWhatWasSentTranslated()
+        {
+            EngineScope.DeleteUserKey(StatusKey);
+            using (var engine = new EngineScope("English to Japanese"))
+            {
+                ResetGlobals();
+                WordAddInHost.Main(new[] { "K16_SendToTA,K16_GetFromTA", "1-1", "hello world", "good" });
+                Assert.Equal("TranslationAssistant\thello world\tEnglish to Japanese\tGeneral\nhello worldこんにちは 世界\t\ngood\t\n", engine.Output.Replace("\r\n", "\n"));
             }
         }
 

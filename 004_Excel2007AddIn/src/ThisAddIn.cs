@@ -273,7 +273,7 @@ namespace Excel2007AddIn
 			if (! IsDocumentOpen())
 				return "";
 	
-			strText = (string)Application.ActiveCell.Value2;
+			strText = Application.ActiveCell.Value2?.ToString();
 
             return strText;
         }
@@ -291,16 +291,16 @@ namespace Excel2007AddIn
 				Microsoft.Office.Interop.Excel.Range oneRange = (Microsoft.Office.Interop.Excel.Range)myRange.Areas[1];
 				if( oneRange.Count == 1 ){
 					oneRange.Activate();
-					strText = (string)oneRange.Value2;
+					strText = oneRange.Value2?.ToString();
 				}
 			}else{
 				foreach (Microsoft.Office.Interop.Excel.Range rng in myRange) 
 				{
 					if (rng.Value2 != null)
 					{ 	
-						if( ((string)rng.Value2).Length > 0 )
+						if( rng.Value2.ToString().Length > 0 )
 						{    
-							strText = strText + (string)rng.Value2 + "\n\n";
+							strText = strText + rng.Value2.ToString() + "\n\n";
 						}    
 					}
 				}

@@ -1,6 +1,6 @@
-// Example host: what Excel and its VSTO runtime do to load the add-in and press a ribbon button,
+// Example host: what Excel and its VSTO runtime do to load the add-in and press ribbon buttons,
 // on the Excel stand-in (stubs/Office). Usage:
-//   ExcelHost <control-id>[:<item index>] <selection, e.g. A1:B2> [<cell>=<value> ...]
+//   ExcelHost <control-id>[:<item index>][,<control-id>[:<item index>] ...] <selection, e.g. A1:B2> [<cell>=<value> ...]
 using System;
 using System.IO;
 using System.Linq;
@@ -56,7 +56,10 @@ namespace ExcelHost
         {
             var host = new ExcelAddInHost(args[1], args.Skip(2).ToArray());
             host.Start();
-            host.Press(args[0]);
+            foreach (string control in args[0].Split(','))
+            {
+                host.Press(control);
+            }
             host.Print(Console.Out);
             host.AddIn.OnShutdown();
             return 0;

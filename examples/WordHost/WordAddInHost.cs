@@ -1,6 +1,6 @@
-// Example host: what Word and its VSTO runtime do to load the add-in and press a ribbon button,
+// Example host: what Word and its VSTO runtime do to load the add-in and press ribbon buttons,
 // on the Word stand-in (stubs/Office). Usage:
-//   WordHost <control-id>[:<item index>] <first selected paragraph>-<last> [<paragraph> ...]
+//   WordHost <control-id>[:<item index>][,<control-id>[:<item index>] ...] <first selected paragraph>-<last> [<paragraph> ...]
 using System;
 using System.IO;
 using System.Linq;
@@ -53,7 +53,10 @@ namespace WordHost
             int[] selected = args[1].Split('-').Select(int.Parse).ToArray();
             var host = new WordAddInHost(selected[0] - 1, selected[1] - selected[0] + 1, args.Skip(2).ToArray());
             host.Start();
-            host.Press(args[0]);
+            foreach (string control in args[0].Split(','))
+            {
+                host.Press(control);
+            }
             host.Print(Console.Out);
             host.AddIn.OnShutdown();
             return 0;

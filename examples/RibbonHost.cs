@@ -53,11 +53,15 @@ namespace OfficeHost
             }
         }
 
-        /// <summary>"id" or "id:index", as the examples take it on the command line.</summary>
+        /// <summary>"id" or "id:index", or several of them separated by commas and pressed in that
+        /// order, as the examples take it on the command line.</summary>
         public void Press(string argument)
         {
-            string[] control = argument.Split(':');
-            Press(control[0], control.Length > 1 ? int.Parse(control[1]) : 0);
+            foreach (string each in argument.Split(','))
+            {
+                string[] control = each.Split(':');
+                Press(control[0], control.Length > 1 ? int.Parse(control[1]) : 0);
+            }
         }
 
         public object GetService(Type serviceType)

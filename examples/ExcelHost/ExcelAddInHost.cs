@@ -56,10 +56,7 @@ namespace ExcelHost
         {
             var host = new ExcelAddInHost(args[1], args.Skip(2).ToArray());
             host.Start();
-            foreach (string control in args[0].Split(','))
-            {
-                host.Press(control);
-            }
+            host.Press(args[0]);
             host.Print(Console.Out);
             host.AddIn.OnShutdown();
             return 0;

@@ -53,10 +53,7 @@ namespace WordHost
             int[] selected = args[1].Split('-').Select(int.Parse).ToArray();
             var host = new WordAddInHost(selected[0] - 1, selected[1] - selected[0] + 1, args.Skip(2).ToArray());
             host.Start();
-            foreach (string control in args[0].Split(','))
-            {
-                host.Press(control);
-            }
+            host.Press(args[0]);
             host.Print(Console.Out);
             host.AddIn.OnShutdown();
             return 0;

@@ -234,7 +234,7 @@ namespace DalleTia.Tests
                 // Alt is required: nothing is read while it is up, the selection is read while it is held.
                 p.Call("SetWatchKey", false, false, true);
                 PanelScope.Select("hello");
-                Cursor.Position = new System.Drawing.Point(Cursor.Position.X + 50, Cursor.Position.Y + 50);
+                Cursor.Position = new System.Drawing.Point(Cursor.Position.X < 640 ? Cursor.Position.X + 50 : Cursor.Position.X - 50, Cursor.Position.Y);
                 PanelScope.Pump(1500);
                 Assert.Equal("世界", translation.TranslationBox.Text);
                 PanelScope.Key("keydown", "alt");

@@ -73,8 +73,11 @@ namespace DalleTia.Tests
         {
             using (new EngineScope(Pairs, "Japanese to English"))
             {
+                NotifyIcon tray;
                 using (var p = new PanelScope())
                 {
+                    tray = p.Field<NotifyIcon>("niPanel");
+                    Assert.True(tray.Visible);
                     var pairs = p.Field<ToolStripDropDownButton>("btLanguagePair");
                     Assert.Equal(new[] { "EnglishUI→JapaneseUI", "JapaneseUI→EnglishUI" }, pairs.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                     Assert.True(((ToolStripMenuItem)pairs.DropDownItems[0]).Checked);
@@ -83,6 +86,7 @@ namespace DalleTia.Tests
                     Assert.True(((ToolStripMenuItem)pairs.DropDownItems[1]).Checked);
                     Assert.Equal("GeneralUI", p.Field<ToolStripDropDownButton>("btTranslateStyle").Text);
                 }
+                Assert.False(tray.Visible);
                 using (var p = new PanelScope(false))
                 {
                     Assert.Equal("Japanese to English", p.Field<string>("m_curPair"));

@@ -388,6 +388,7 @@ namespace DalleTia.Panel
 		private void PanelForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			SetCBViewer(false);
+			niPanel.Visible = false;
 
 			RegistryKey regPos = Registry.CurrentUser.CreateSubKey(c_regAppSubKey + c_regPosSubKey);
 			if (WindowState == FormWindowState.Normal)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using DalleTia.Interfaces;
 using LVXHELPERLib;
 using Microsoft.Win32;
@@ -62,6 +63,19 @@ namespace DalleTia.Tests
                 Registry.LocalMachine.CreateSubKey(iris + @"\15.0").SetValue("path", @"C:\New\");
                 Assert.Equal(@"C:\New\readiris.exe", info.GetReadirisPaht());
                 Assert.True(info.IsInstalledReadiris());
+
+                // A file path with spaces reaches Readiris as one argument.
+                string folder = Path.Combine(Path.GetTempPath(), "readiris");
+                string args = Path.Combine(folder, "args.txt");
+                Directory.CreateDirectory(folder);
+                File.Delete(args);
+                File.WriteAllText(Path.Combine(folder, "readiris.exe"), "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\"; done > " + args + ".tmp && mv " + args + ".tmp " + args + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "readiris.exe")).WaitForExit();
+                Registry.LocalMachine.CreateSubKey(iris + @"\15.0").SetValue("path", folder);
+                info.Readiris("/tmp/My Documents/scan 1.png");
+                for (int i = 0; i < 100 && !File.Exists(args); i++) System.Threading.Thread.Sleep(50);
+                Assert.Equal(new[] { "/tmp/My Documents/scan 1.png" }, File.ReadAllLines(args));
+                Directory.Delete(folder, true);
 
                 Registry.LocalMachine.CreateSubKey(product).SetValue("InstallFolder", @"C:\App");
                 Assert.Equal(@"C:\App\BinaryModules\EJSRCH32.DLL", info.IsInstalledQuickDic());

@@ -347,10 +347,10 @@ namespace DalleTia.Interfaces
                 if (!string.IsNullOrEmpty(readirisPath))
                 {
                     // An empty file path starts Readiris with no arguments instead of passing an
-                    // empty argument.
+                    // empty argument; a file path is quoted so that spaces in it stay one argument.
                     if (!string.IsNullOrEmpty(strFilePath))
                     {
-                        Process.Start(readirisPath, strFilePath);
+                        Process.Start(readirisPath, "\"" + strFilePath + "\"");
                     }
                     else
                     {
@@ -380,6 +380,7 @@ namespace DalleTia.Interfaces
                     }
                     strPath += @"BinaryModules\EJSRCH32.DLL";
                 }
+                rkey.Close();
             }
 
             return strPath;
@@ -458,11 +459,11 @@ namespace DalleTia.Interfaces
             bool isHidden;
 
             // OpenExisting throws when no such mutex exists, which is read as the bar being
-            // absent. The handle it returns is not kept.
+            // absent. The handle it returns is closed at once.
             try
             {
                 //開ける＝デスクバーが表示されている．
-                Mutex.OpenExisting(MUTEX_DESKBAR);
+                Mutex.OpenExisting(MUTEX_DESKBAR).Close();
                 isHidden = true;
             }
             catch
@@ -538,6 +539,7 @@ namespace DalleTia.Interfaces
 
                     path = path + "readiris.exe";
                 }
+                rkey.Close();
             }
             #endregion
             return path;

@@ -92,6 +92,13 @@ namespace DalleTia.Tests
                     Assert.Equal("Japanese to English", p.Field<string>("m_curPair"));
                     Assert.True(((ToolStripMenuItem)p.Field<ToolStripDropDownButton>("btLanguagePair").DropDownItems[1]).Checked);
                 }
+                // With Japanese the only language, the panel starts on its default pair.
+                string data = Environment.GetEnvironmentVariable("ENGINE_STANDIN_DATA");
+                File.WriteAllLines(data, File.ReadAllLines(data).Where(l => !l.StartsWith("language\t") || l.StartsWith("language\tJapanese\t")));
+                using (var p = new PanelScope())
+                {
+                    Assert.Equal("English to Japanese", p.Field<string>("m_curPair"));
+                }
             }
         }
 
@@ -230,10 +237,21 @@ namespace DalleTia.Tests
                 Assert.False(translation.Visible);
 
                 p.Item("miWatch_Translate").PerformClick();
+                Cursor.Position = new System.Drawing.Point(translation.Right + 100, translation.Bottom + 100);
                 p.Item("miWatch_Touch").PerformClick();
                 Assert.False(p.Field<bool>("m_SetClipboardViewer"));
                 PanelScope.Select("world");
                 Assert.True(PanelScope.PumpUntil(() => translation.TranslationBox.Text == "世界"));
+                // Touch watching pauses over either window, though both were first made in clipboard mode.
+                foreach (Form form in new Form[] { translation, lookup })
+                {
+                    p.Item(form == lookup ? "miWatch_Lookup" : "miWatch_Translate").PerformClick();
+                    Cursor.Position = form.PointToScreen(new System.Drawing.Point(form.ClientSize.Width / 2, form.ClientSize.Height / 2));
+                    Assert.True(PanelScope.PumpUntil(() => p.Field<bool>("fMouseOnTouchForm")));
+                    Cursor.Position = new System.Drawing.Point(form.Right + 100, form.Bottom + 100);
+                    Assert.True(PanelScope.PumpUntil(() => !p.Field<bool>("fMouseOnTouchForm")));
+                }
+                p.Item("miWatch_Translate").PerformClick();
 
                 // Alt is required: nothing is read while it is up, the selection is read while it is held.
                 p.Call("SetWatchKey", false, false, true);

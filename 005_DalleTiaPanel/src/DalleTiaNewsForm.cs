@@ -69,14 +69,14 @@ namespace DalleTia.Panel
         }
 
         /// <summary>
-        /// Only a URL whose string equals m_newsURL stays in this window; every other link opens in
-        /// a separate browser window.
+        /// Only a URL equal to m_newsURL (as a Uri, so the browser's normalized form counts) stays in
+        /// this window; every other link opens in a separate browser window.
         /// </summary>
         private void wbNews_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             string navigateURL = e.Url.ToString();
             
-            if (navigateURL != m_newsURL)
+            if (e.Url != new Uri(m_newsURL))
             {
                 try
                 {

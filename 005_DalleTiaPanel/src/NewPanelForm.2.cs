@@ -129,17 +129,20 @@ namespace DalleTia.Panel
 				string firstLang = (string)LPList.GetValue(0);
 				int index = 1;
 				// Skips leading "Japanese" entries so the default pair starts from another
-				// language. The loop only leaves once a non-"Japanese" entry is read; an index
-				// past the end makes GetValue throw.
+				// language; when every entry is "Japanese", the default pair stays as it was.
 				while (firstLang == "Japanese")
 				{
-					if (LPList.Length >= index)
+					if (LPList.Length > index)
 					{
 						firstLang = (string)LPList.GetValue(index);
 						index++;
 					}
+					else
+					{
+						break;
+					}
 				}
-				m_curPair = firstLang + " to Japanese";
+				if (firstLang != "Japanese") m_curPair = firstLang + " to Japanese";
 			}
 
 			// Order matters: preferences load first, CheckComponent may then override watch

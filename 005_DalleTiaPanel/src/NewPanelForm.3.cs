@@ -83,14 +83,10 @@ namespace DalleTia.Panel
 				if (fTouchTranslationForm == null) return;
 
 				fTouchTranslationForm.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TouchTranslationForm_FormClosed);
-				// Mouse enter and leave handlers are attached only when the form is created in
-				// touch mode, so a form first made in clipboard mode never pauses touch watching
-				// while the mouse is over it.
-				if (m_watchMethod == WATCHMETHOD.TOUCH)
-				{
-					fTouchTranslationForm.TouchMouseEnter += new EventHandler(this.TouchForm_MouseEnter);
-					fTouchTranslationForm.TouchMouseLeave += new EventHandler(this.TouchForm_MouseLeave);
-				}
+				// Mouse enter and leave handlers are attached whatever the method, so a form first
+				// made in clipboard mode still pauses touch watching while the mouse is over it.
+				fTouchTranslationForm.TouchMouseEnter += new EventHandler(this.TouchForm_MouseEnter);
+				fTouchTranslationForm.TouchMouseLeave += new EventHandler(this.TouchForm_MouseLeave);
 			}
 
 			if (m_watchMethod == WATCHMETHOD.TOUCH)
@@ -128,11 +124,8 @@ namespace DalleTia.Panel
 				if (fTouchLookupForm == null) return;
 
 				fTouchLookupForm.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TouchLookupForm_FormClosed);
-				if (m_watchMethod == WATCHMETHOD.TOUCH)
-				{
-					fTouchLookupForm.TouchMouseEnter += new EventHandler(this.TouchForm_MouseEnter);
-					fTouchLookupForm.TouchMouseLeave += new EventHandler(this.TouchForm_MouseLeave);
-				}
+				fTouchLookupForm.TouchMouseEnter += new EventHandler(this.TouchForm_MouseEnter);
+				fTouchLookupForm.TouchMouseLeave += new EventHandler(this.TouchForm_MouseLeave);
 			}
 
 			if (m_watchMethod == WATCHMETHOD.TOUCH)
@@ -724,6 +717,7 @@ namespace DalleTia.Panel
 				SetWatch(dlg.Watch);
 			}
 			m_modalLocking = false;
+			dlg.Dispose();
 		}
 
 		private void SetTopMostMode(bool topMostMode)
@@ -878,6 +872,7 @@ namespace DalleTia.Panel
 					//// cancel
 					WindowState = FormWindowState.Normal;
 				}
+				dlg.Dispose();
 			}
 			catch
 			{
@@ -1005,6 +1000,7 @@ namespace DalleTia.Panel
 					//// cancel
 					WindowState = FormWindowState.Normal;
 				}
+				dlg.Dispose();
 			}
 			catch
 			{
@@ -1154,6 +1150,7 @@ namespace DalleTia.Panel
 				subKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Uninstall_64);
 				if (subKey != null)
 				{
+					subKey.Close();
 					lvedp = (string)Registry.GetValue(c_regInstalled_64,
 											  c_regInstallFolderEntry, "");
 				}

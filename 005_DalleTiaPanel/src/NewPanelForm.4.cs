@@ -16,7 +16,7 @@ namespace DalleTia.Panel
     #region Command
 
     /// <summary>
-    /// Unknown commands do nothing. Any exception is swallowed, so this always returns true.
+    /// Unknown commands do nothing. Any exception is swallowed and returns false.
     /// </summary>
     private bool ExecCommnad(string command)
     {
@@ -90,6 +90,7 @@ namespace DalleTia.Panel
       }
       catch
       {
+        returnValue = false;
       }
       return returnValue;
     }
@@ -131,7 +132,10 @@ namespace DalleTia.Panel
       {
         RegistryKey key = Registry.LocalMachine.OpenSubKey(c_regNewsKey);
         if (key != null)
+        {
           m_newsURL = (string)key.GetValue(c_regNewsEntry, m_newsURL);
+          key.Close();
+        }
         if (string.IsNullOrEmpty(m_newsURL))
           return false;
 
@@ -145,7 +149,10 @@ namespace DalleTia.Panel
         string readDate = string.Empty;
         key = Registry.CurrentUser.OpenSubKey(@"Software\DalleTia_Corp\KoryaV16\Panel\News");
         if (key != null)
+        {
           readDate = (string)key.GetValue(c_regNewsReadDateEntry);
+          key.Close();
+        }
 
         // No stored read date means the news has never been opened, so it counts as updated.
         if (string.IsNullOrEmpty(readDate))
@@ -214,6 +221,7 @@ namespace DalleTia.Panel
         // still leaves the news marked as read.
         DalleTiaNewsForm newsForm = new DalleTiaNewsForm(m_newsURL);
         newsForm.ShowDialog(this);
+        newsForm.Dispose();
       }
       catch
       {
@@ -375,12 +383,12 @@ namespace DalleTia.Panel
         regkeyCLSID = regkeyCLASSES.OpenSubKey("Software\\Classes\\" + sProgId + "\\CLSID");
 
         //クラスIDの取得
-        strGUID = regkeyCLSID.GetValue("").ToString();
+        strGUID = regkeyCLSID.GetValue("")?.ToString();
         regkeyCLSID.Close();
 
         //クラスIDを使ってLocalServer32を取得
         regkeyCLSID = regkeyCLASSES.OpenSubKey("Software\\Classes\\CLSID\\" + strGUID + "\\LocalServer32");
-        strFullPath = regkeyCLSID.GetValue("").ToString();
+        strFullPath = regkeyCLSID.GetValue("")?.ToString();
         regkeyCLSID.Close();
 
         return strFullPath.Trim();

@@ -28,6 +28,20 @@ namespace DalleTia.Tests
                 form.Invoke(new Action(form.Close));
                 for (int i = 0; i < 100 && worker.Alive; i++) System.Threading.Thread.Sleep(50);
                 Assert.False(worker.Alive);
+
+                // A loaded-event handler on the applet thread asks for the window; Quit comes from that thread.
+                IntPtr hwnd = IntPtr.Zero;
+                EventHandler loaded = (s, e) => hwnd = worker.Alive ? worker.GetHwnd() : IntPtr.Zero;
+                worker.OnAppletLoaded += loaded;
+                var launch = new System.Threading.Thread(() => helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "hello", "English to Japanese", "General")) { IsBackground = true };
+                launch.Start();
+                Assert.True(launch.Join(5000));
+                worker.OnAppletLoaded -= loaded;
+                Assert.NotEqual(IntPtr.Zero, hwnd);
+                form = PanelTests.Applet();
+                form.BeginInvoke(new Action(worker.Quit));
+                for (int i = 0; i < 100 && worker.Alive; i++) System.Threading.Thread.Sleep(50);
+                Assert.False(worker.Alive);
             }
         }
 

@@ -20,21 +20,26 @@ internal class AppletWorker : IDisposable
   // Starts the Applet by creating a new thread and await it's opening
   public void Start()
   {
+    AutoResetEvent startedEvent = null;
     lock(this)
     {
       // Only one applet thread runs at a time; calling Start again while it is alive does nothing.
       if( fThread == null || !fThread.IsAlive )
       {
-        fStartedEvent = new AutoResetEvent(false);
+        fStartedEvent = startedEvent = new AutoResetEvent(false);
         fThread = new Thread( new ThreadStart(Start_) );
         // Windows Forms needs a single-threaded apartment for clipboard, drag-and-drop and COM
         // controls.
         fThread.SetApartmentState( ApartmentState.STA );
         fThread.Start();
-        // Blocks the caller until OnFormLoad sets the event; if the form never loads, Start never
-        // returns, and it holds the lock the whole time.
-        WaitHandle.WaitAll( new WaitHandle[]{fStartedEvent} );
       }
+    }
+    // Blocks the caller until OnFormLoad sets the event; if the form never loads, Start never
+    // returns. The wait is outside the lock, so a loaded-event handler may call GetHwnd or Alive.
+    if( startedEvent != null )
+    {
+      WaitHandle.WaitAll( new WaitHandle[]{startedEvent} );
+      startedEvent.Close();
     }
   }
   // Close the Applet and waits for the thread to end
@@ -51,8 +56,9 @@ internal class AppletWorker : IDisposable
       {
         closeDelegate.DynamicInvoke();
       }   
-      // Wait for applet to close
-      fThread.Join();
+      // Wait for applet to close, unless called on the applet thread itself
+      if( Thread.CurrentThread != fThread )
+        fThread.Join();
     }
   }
 
@@ -164,6 +170,8 @@ internal class AppletWorker : IDisposable
   private delegate void FormHwndDelegate();
 
   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) {
+    if( bDisposing )
+      Quit();
   }
 
   public void Dispose() {

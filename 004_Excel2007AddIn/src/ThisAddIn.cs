@@ -495,26 +495,32 @@ namespace Excel2007AddIn
 			le1 = (long)e1;		// 1 origin
 			le2 = (long)e2;		// 1 origin
 
-			// bCanceled stops the row loop. The inner break only leaves the current row.
-			for (y = ls1 ; y <= le1 && !bCanceled ; ++y)
+			// The dialog is hidden even when a cell's translation or write throws.
+			try
 			{
-				target = (Microsoft.Office.Interop.Excel.Range)selection.Item[y, ls2];
-				// The first cell of each row is activated before that row is translated, so the
-				// active cell follows the progress.
-				target.Activate();
-
-				for (x = ls2 ; x <= le2 ; ++x)
+				// bCanceled stops the row loop. The inner break only leaves the current row.
+				for (y = ls1 ; y <= le1 && !bCanceled ; ++y)
 				{
-                    target = (Microsoft.Office.Interop.Excel.Range)selection.Item[y, x];
-                    if (!OneTranslate(target, bInsert))
-                    {
-                        bCanceled = true;
-                        break;
+					target = (Microsoft.Office.Interop.Excel.Range)selection.Item[y, ls2];
+					// The first cell of each row is activated before that row is translated, so the
+					// active cell follows the progress.
+					target.Activate();
+
+					for (x = ls2 ; x <= le2 ; ++x)
+					{
+                        target = (Microsoft.Office.Interop.Excel.Range)selection.Item[y, x];
+                        if (!OneTranslate(target, bInsert))
+                        {
+                            bCanceled = true;
+                            break;
+                        }
                     }
                 }
-            }
-
-            AddinLib.HideCancelDialog();
+			}
+			finally
+			{
+				AddinLib.HideCancelDialog();
+			}
 
             return true;
         }

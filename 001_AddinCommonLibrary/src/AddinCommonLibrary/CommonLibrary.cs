@@ -794,6 +794,7 @@ namespace AddinCommonLibrary
 
                 RegistryKey _key = Registry.LocalMachine.OpenSubKey(fHelpInfoKey);
                 InstallFolder = (string)_key.GetValue(fHelpInfoName);
+                _key.Close();
                 path = InstallFolder + @"\AddinFiles" + file;
                 Help.ShowHelp(null, path, HelpNavigator.Topic, contents);
             }

@@ -331,6 +331,7 @@ namespace DalleTia.Panel
       m_modalLocking = true;
       dlg.ShowDialog(this);
       m_modalLocking = false;
+      dlg.Dispose();
     }
     private void Panel_DragDrop(object sender, DragEventArgs e)
     {

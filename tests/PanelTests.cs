@@ -377,6 +377,9 @@ namespace DalleTia.Tests
                 p.Call("pbPanelIcon_MouseDown", icon.pbPanelIcon, right);
                 p.Call("pbPanelIcon_MouseUp", icon.pbPanelIcon, right);
                 Assert.Equal(FormWindowState.Normal, p.Panel.WindowState);
+                // What the restore does: the icon closes, and its timer no longer shows and hides it.
+                p.Call("NewPanelForm_Resize", p.Panel, EventArgs.Empty);
+                Assert.True(icon.IsDisposed);
 
                 p.Panel.Hide();
                 p.Item("miShowPanel").PerformClick();

@@ -15,10 +15,16 @@ namespace DalleTia.Tests
             using (new EngineScope("English to Japanese"))
             {
                 var helper = new XlateHelperClass();
-                helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "hello world", "English to Japanese", "General");
                 var worker = TranslatorAssistantLightApplication.Worker;
+                // The launch hands the text to the window on the applet thread, not on the caller's.
+                System.Threading.Thread textThread = null;
+                EventHandler watchText = (s, e) => PanelTests.Applet().SourceBox.TextChanged += (t, a) => textThread = System.Threading.Thread.CurrentThread;
+                worker.OnAppletLoaded += watchText;
+                helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "hello world", "English to Japanese", "General");
+                worker.OnAppletLoaded -= watchText;
                 Assert.True(worker.Alive);
                 TranslationAssistantLightForm form = PanelTests.Applet();
+                Assert.True(textThread != null && textThread != System.Threading.Thread.CurrentThread);
                 Assert.Equal(new[] { "hello world", "こんにちは 世界" }, PanelTests.Shown(form));
 
                 helper.LaunchKoryaAppletEx("K16TranslatorAssistantLight.Application", 1, "good book", "English to Japanese", "General");

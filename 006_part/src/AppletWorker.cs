@@ -151,8 +151,9 @@ internal class AppletWorker : IDisposable
     fAppletForm.Load -= new System.EventHandler(OnFormLoad);
     if( OnAppletLoaded != null )
       OnAppletLoaded(this, e);
-    // Notify start thread about the applet being loaded
-    fStartedEvent.Set();
+    // Notify start thread about the applet being loaded, once the load message is done: only then
+    // does the form answer InvokeRequired for this thread, so that later calls are marshalled here
+    fAppletForm.BeginInvoke( new Func<bool>( fStartedEvent.Set ) );
   }
 
   private void OnFormClosed(object sender, FormClosedEventArgs e)

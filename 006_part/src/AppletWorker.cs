@@ -34,8 +34,9 @@ internal class AppletWorker : IDisposable
         fThread.Start();
       }
     }
-    // Blocks the caller until OnFormLoad sets the event; if the form never loads, Start never
-    // returns. The wait is outside the lock, so a loaded-event handler may call GetHwnd or Alive.
+    // Blocks the caller until the event that OnFormLoad posts is set; if the form never loads,
+    // Start never returns. The wait is outside the lock, so a loaded-event handler may call
+    // GetHwnd or Alive.
     if( startedEvent != null )
     {
       WaitHandle.WaitAll( new WaitHandle[]{startedEvent} );

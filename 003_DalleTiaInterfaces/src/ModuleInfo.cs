@@ -42,7 +42,7 @@ namespace DalleTia.Interfaces
         const string kProgID_DictionaryBrowserLight = "K16DictionaryBrowserLight.Application";
         
         //EW Dictionary Browser
-        const string kEWDictionryProgID = "K16EWDictionaryBrowserExe.Application";
+        const string kEWDictionaryProgID = "K16EWDictionaryBrowserExe.Application";
 
         //書式設定
         const string kFontSettingsProgID = "K16CommonPreferencesEditor.Application";
@@ -257,7 +257,7 @@ namespace DalleTia.Interfaces
         public void LookupEWDictionary(string strText)
         {
             // No language pair or style is passed to this tool.
-            fXlateHelper.LaunchKoryaApplet(kEWDictionryProgID, 0, strText, null);
+            fXlateHelper.LaunchKoryaApplet(kEWDictionaryProgID, 0, strText, null);
         }
 
         public void EasyToEntry(string strText, string languagePair, string styleName)

@@ -13,17 +13,17 @@ namespace Excel2007AddIn
 		#region 定数
 		// メニュー制約用の定数 文字列は必ず2バイトで統一した数字が必要
 		// リボンの処理先と制約ファイルの処理先は同じにする
-		private const string fXmlReplaseString				= "###SELECT_ENGINE_PAIR###";			// 置換キーワード
+		private const string fXmlReplaceString				= "###SELECT_ENGINE_PAIR###";			// 置換キーワード
 
 		private const string fExcelXMLBaseFile				= "Excel2007AddIn.ExcelRibbon.xml";		// 基本リボンメニュー定義ファイル名
 		private const string fExcelXMLBIFile				= "Excel2007AddIn.ExcelEngine_BI.xml";	// 日英2通りのみ　リボンメニュー定義ファイル名
 		private const string fExcelXMLMLFile				= "Excel2007AddIn.ExcelEngine_ML.xml";	// 多言語			リボンメニュー定義ファイル名
 
 		// リボン制御用
-		private const string fEngiePairItemID				= "K16_Engie";							// エンジン制御必須項目
-		private const string fEngieSourceItemID				= "K16_Source";							// エンジン制御必須項目
-		private const string fEngieTargetItemID				= "K16_Target";							// エンジン制御必須項目
-		private const string fEngieStyleItemID				= "K16_Style";							// エンジン制御必須項目
+		private const string fEnginePairItemID				= "K16_Engie";							// エンジン制御必須項目
+		private const string fEngineSourceItemID				= "K16_Source";							// エンジン制御必須項目
+		private const string fEngineTargetItemID				= "K16_Target";							// エンジン制御必須項目
+		private const string fEngineStyleItemID				= "K16_Style";							// エンジン制御必須項目
 		private const string fSelectStyleItemID				= "K16_SelectStyle";					// スタイル選択項目
 
 		private const string fTranslation1OverwriteItemID	= "K16_Translation1Overwrite";			// 翻訳ボタン制御必須項目
@@ -73,11 +73,11 @@ namespace Excel2007AddIn
 
 			if (fThisAddin.GetEnginePairCount() > 2)
 			{
-				strXML = strBaseXML.Replace(fXmlReplaseString,strMLXML);
+				strXML = strBaseXML.Replace(fXmlReplaceString,strMLXML);
 			}
 			else
 			{
-				strXML = strBaseXML.Replace(fXmlReplaseString, strBIXML);
+				strXML = strBaseXML.Replace(fXmlReplaceString, strBIXML);
 			}
 
             return strXML;
@@ -114,7 +114,7 @@ namespace Excel2007AddIn
         {
             // Item IDs are the prefix plus a zero-padded two-digit index, so index 3 gives
             // "K16_Engie03". Indexes of 100 and above give three digits.
-            string strID = fEngiePairItemID + index.ToString("d2");
+            string strID = fEnginePairItemID + index.ToString("d2");
             return strID;
         }
 
@@ -137,7 +137,7 @@ namespace Excel2007AddIn
 
         public string GetSelectSourceItemID(IRibbonControl control, int index)
         {
-            string strID = fEngieSourceItemID + index.ToString("d2");
+            string strID = fEngineSourceItemID + index.ToString("d2");
             return strID;
         }
 
@@ -160,7 +160,7 @@ namespace Excel2007AddIn
 
         public string GetSelectTargetItemID(IRibbonControl control, int index)
         {
-            string strID = fEngieTargetItemID + index.ToString("d2");
+            string strID = fEngineTargetItemID + index.ToString("d2");
             return strID;
         }
 
@@ -186,7 +186,7 @@ namespace Excel2007AddIn
 
         public string GetEngineStyleItemID(IRibbonControl control, int index)
         {
-            string strID = fEngieStyleItemID + index.ToString("d2");
+            string strID = fEngineStyleItemID + index.ToString("d2");
             return strID;
         }
 

@@ -46,7 +46,7 @@ namespace DalleTia.Panel
         /// <summary>
         /// Handler that receives a command string forwarded from a second launch.
         /// </summary>
-        public delegate void ExternalCommandHander( string cmd );
+        public delegate void ExternalCommandHandler( string cmd );
 
         /// <summary>
         /// Win32 POINT layout: two 32-bit coordinates in this order.

@@ -18,7 +18,7 @@ namespace DalleTia.Panel
     /// <summary>
     /// Unknown commands do nothing. Any exception is swallowed and returns false.
     /// </summary>
-    private bool ExecCommnad(string command)
+    private bool ExecCommand(string command)
     {
       bool returnValue = true;
       try

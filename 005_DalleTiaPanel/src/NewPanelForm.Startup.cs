@@ -41,7 +41,7 @@ namespace DalleTia.Panel
 			InitializeComponent();
 			// Pipe commands arrive on the listener thread; Invoke marshals each one onto the UI
 			// thread and blocks the pipe thread until the handler returns.
-			Action<string> action = cmd => this.Invoke(new ExternalCommandHander(ExtCommandHander), cmd);
+			Action<string> action = cmd => this.Invoke(new ExternalCommandHandler(ExtCommandHandler), cmd);
 			var pipeCommunicator = new PipeCommunications(action);
 			// Launch Listening Pipe thread
 			pipeCommunicator.CreateListenPipeThread();
@@ -87,7 +87,7 @@ namespace DalleTia.Panel
 			InsertMenuItem(hMenu, 6, true, ref mv2);
 		}
 
-		private void minimaizedWindow()
+		private void MinimizeWindow()
 		{
 			this.showTransIconActive = false;
 			this.WindowState = FormWindowState.Minimized;
@@ -627,8 +627,8 @@ namespace DalleTia.Panel
 			{
 				m_filterLPairClass = new FILTERLANGUAGESLib.FilterLanguagePairClass();
 			}
-			Array LnaguageList = (Array)m_filterLPairClass.GetFilteringLanguages();
-			foreach (string item in LnaguageList)
+			Array LanguageList = (Array)m_filterLPairClass.GetFilteringLanguages();
+			foreach (string item in LanguageList)
 			{
 				AddSpeechLangMenu(item);
 			}

@@ -973,7 +973,7 @@ namespace DalleTia.Panel
 			string s = "";
 			try
 			{
-				minimaizedWindow();//最小化
+				MinimizeWindow();//最小化
 				SnifferForm dlg = new SnifferForm(SniffType.SniffText);
 				if (sender is ToolStripMenuItem)
 				{

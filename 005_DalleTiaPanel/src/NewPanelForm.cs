@@ -305,7 +305,7 @@ namespace DalleTia.Panel
 		const int VK_MENU = 18;
 
 		/// <summary>
-		/// Command-line and jump list arguments understood by ExtCommandHander; they are compared
+		/// Command-line and jump list arguments understood by ExtCommandHandler; they are compared
 		/// case-sensitively with ==.
 		/// </summary>
 		const string argsSelTrans = "SELTRANS";
@@ -571,7 +571,7 @@ namespace DalleTia.Panel
         /// Routes the single-word commands from the command line or jump list to panel actions; an
         /// unknown command, including null, matches no branch and does nothing.
         /// </summary>
-        private void ExtCommandHander(string cmd)
+        private void ExtCommandHandler(string cmd)
         {
 
             // Text taken from the selection sniffer is translated directly; when it yields

@@ -193,11 +193,11 @@ namespace DalleTia.Panel
                     // クリップボードにデータがあるか CF_HDROP
                     if (Clipboard.ContainsData(DataFormats.FileDrop)) {
                         // ファイルパスのコレクションを取得
-                        string[] pathes = (string[])Clipboard.GetData(DataFormats.FileDrop);
+                        string[] paths = (string[])Clipboard.GetData(DataFormats.FileDrop);
                         // １つのファイルのみであれば
-                        if (pathes.Length == 1) {
+                        if (paths.Length == 1) {
                             // リストに保存
-                            path = pathes[0];
+                            path = paths[0];
                             // 取得成功
                             return true;
                         }

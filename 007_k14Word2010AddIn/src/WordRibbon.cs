@@ -17,9 +17,9 @@ namespace k14Word2010AddIn
         /// <summary>
         /// Placeholders in the base ribbon XML, replaced in GetCustomUI.
         /// </summary>
-        private const  string fXmlReplaseString       = "###SELECT_ENGINE_PAIR###";
-        private const  string fXmlReplaseSearchTrans  = "###SEARCH_TRANS###";
-        private const  string fXmlReplaseLVSpeech     = "###LV_SPEECH###";
+        private const  string fXmlReplaceString       = "###SELECT_ENGINE_PAIR###";
+        private const  string fXmlReplaceSearchTrans  = "###SEARCH_TRANS###";
+        private const  string fXmlReplaceLVSpeech     = "###LV_SPEECH###";
 
         private const  string fWordXMLBaseFile    = "k14Word2010AddIn.WordRibbon.xml";
         private const  string fWordXMLBIFile      = "k14Word2010AddIn.Resources.WordEngine_BI.xml";
@@ -30,10 +30,10 @@ namespace k14Word2010AddIn
         private const  string  kProgID_SearchTranslator = "K16SearchTranslator.Application";
         private const  string  kProgID_LVSpeech          = "K16Agent.LVSpeech";
 
-        private const  string  fEngiePairItemID   = "K16_Engie";
-        private const  string  fEngieSourceItemID = "K16_Source";
-        private const  string  fEngieTargetItemID = "K16_Target";
-        private const  string  fEngieStyleItemID  = "K16_Style";
+        private const  string  fEnginePairItemID   = "K16_Engie";
+        private const  string  fEngineSourceItemID = "K16_Source";
+        private const  string  fEngineTargetItemID = "K16_Target";
+        private const  string  fEngineStyleItemID  = "K16_Style";
         private const  string  fSelectStyleItemID = "K16_SelectStyle";
 
         private const  string  fTranslation1OverwriteItemID    = "K16_Translation1Overwrite";
@@ -88,15 +88,15 @@ namespace k14Word2010AddIn
             // With more than two engine pairs the multi-pair layout replaces the placeholder;
             // otherwise the two-pair layout is used. For example, a count of 3 selects the
             // multi-pair layout and 2 selects the two-pair layout.
-            if (fThisAddin.GetEnginePairCount() > 2) retXML = baseXML.Replace(fXmlReplaseString, MLXML);
-            else retXML = baseXML.Replace(fXmlReplaseString, BIXML);
+            if (fThisAddin.GetEnginePairCount() > 2) retXML = baseXML.Replace(fXmlReplaceString, MLXML);
+            else retXML = baseXML.Replace(fXmlReplaceString, BIXML);
             // GetTypeFromProgID returns null when the ProgID is not registered. In that case the
             // placeholder is replaced with an empty string, which leaves those controls out of the
             // ribbon.
-            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_SearchTranslator) != null) retXML = retXML.Replace(fXmlReplaseSearchTrans, STXML);
-            else retXML = retXML.Replace(fXmlReplaseSearchTrans, "");
-            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_LVSpeech) != null) retXML = retXML.Replace(fXmlReplaseLVSpeech, LSXML);
-            else retXML = retXML.Replace(fXmlReplaseLVSpeech, "");
+            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_SearchTranslator) != null) retXML = retXML.Replace(fXmlReplaceSearchTrans, STXML);
+            else retXML = retXML.Replace(fXmlReplaceSearchTrans, "");
+            if (DalleTia.Interfaces.ModuleInfo.GetTypeFromProgID(kProgID_LVSpeech) != null) retXML = retXML.Replace(fXmlReplaceLVSpeech, LSXML);
+            else retXML = retXML.Replace(fXmlReplaceLVSpeech, "");
 
             return retXML;
         }
@@ -147,7 +147,7 @@ namespace k14Word2010AddIn
         public string GetSelectEngineItemID(IRibbonControl control, int index) {
             // The index is padded to two digits, so 3 gives "K16_Engie03". An index of 100 or more
             // gives three digits, for example "K16_Engie100".
-            string newItemID = fEngiePairItemID + index.ToString("d2");
+            string newItemID = fEnginePairItemID + index.ToString("d2");
             return newItemID;
         }
         public string GetSelectEngineItemLabel(IRibbonControl control, int index) {
@@ -161,7 +161,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineSource();
         }
         public string GetSelectSourceItemID(IRibbonControl control, int index) {
-            string newItemID = fEngieSourceItemID + index.ToString("d2");
+            string newItemID = fEngineSourceItemID + index.ToString("d2");
             return newItemID;
         }
         public string GetSelectSourceItemLabel(IRibbonControl control, int index) {
@@ -175,7 +175,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineTarget();
         }
         public string GetSelectTargetItemID(IRibbonControl control, int index) {
-            string newItemID = fEngieTargetItemID + index.ToString("d2");
+            string newItemID = fEngineTargetItemID + index.ToString("d2");
             return newItemID;
         }
         public string GetSelectTargetItemLabel(IRibbonControl control, int index) {
@@ -194,7 +194,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineStyle();
         }
         public string GetEngineStyleItemID(IRibbonControl control, int index) {
-            string newItemID = fEngieStyleItemID + index.ToString("d2");
+            string newItemID = fEngineStyleItemID + index.ToString("d2");
             return newItemID;
         }
         public string GetEngineStyleItemLabel(IRibbonControl control, int index) {

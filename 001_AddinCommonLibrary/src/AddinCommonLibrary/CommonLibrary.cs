@@ -14,16 +14,16 @@ namespace AddinCommonLibrary
         const string fProgID_Agent                   = "K16Agent.LVSpeech";
         const string fProgID_TranslationAssistant    = "K16TranslationAssistant.Application";
         const string fStatusRegistryKey = @"Software\DalleTia_Corp\KoryaV16\Addin2007";
-        const string fEngiePairName = "EnginePair";
-        const string fEngieSourceName = "EngineSource";
-        const string fEngieTargetName = "EngineTarget";
-        const string fEngieStyleName = "EngineStyle";
+        const string fEnginePairName = "EnginePair";
+        const string fEngineSourceName = "EngineSource";
+        const string fEngineTargetName = "EngineTarget";
+        const string fEngineStyleName = "EngineStyle";
         const string fHelpInfoKey = @"SOFTWARE\DalleTia_Corp\KoryaV16";
         const string fHelpInfoName = "InstallFolder";
 
         const string c_execTranslatorAssistantLight = @"\K16TranslatorAssistantLightApp.exe";
 
-        //com object for thirty-lar
+        //com objects of the engine
         LVXHELPERLib.XlateHelper fXlateHelper;
         FILTERLANGUAGESLib.FilterLanguagePair fFilterLang;
         LVXHELPERLib.VBAHelper fVBAHelper;
@@ -55,7 +55,7 @@ namespace AddinCommonLibrary
             fVBAHelper   = new LVXHELPERLib.VBAHelper();
             fTaroHelper  = new TAROHELPERLib.HelperCom();
 
-            //Other member initializaion
+            //Other member initialization
             g_TranslationOK = true;
         }
 
@@ -285,10 +285,10 @@ namespace AddinCommonLibrary
                 // CreateSubKey also opens the key when it already exists, so the first run of an
                 // add-in creates its storage.
                 RegistryKey rk = Registry.CurrentUser.CreateSubKey(keyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                fEnginePair      = (string)rk.GetValue(fEngiePairName, fEnginePair);
-                fSourceLanguage  = (string)rk.GetValue(fEngieSourceName, fSourceLanguage);
-                fTargetLanguage  = (string)rk.GetValue(fEngieTargetName, fTargetLanguage);
-                fEngineStyle     = (string)rk.GetValue(fEngieStyleName, fEngineStyle);
+                fEnginePair      = (string)rk.GetValue(fEnginePairName, fEnginePair);
+                fSourceLanguage  = (string)rk.GetValue(fEngineSourceName, fSourceLanguage);
+                fTargetLanguage  = (string)rk.GetValue(fEngineTargetName, fTargetLanguage);
+                fEngineStyle     = (string)rk.GetValue(fEngineStyleName, fEngineStyle);
                 rk.Close();
             }
             catch
@@ -305,10 +305,10 @@ namespace AddinCommonLibrary
             {
                 string keyName = fStatusRegistryKey + @"\" + subkey;
                 RegistryKey rk = Registry.CurrentUser.CreateSubKey(keyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                rk.SetValue(fEngiePairName, fEnginePair);
-                rk.SetValue(fEngieSourceName, fSourceLanguage);
-                rk.SetValue(fEngieTargetName, fTargetLanguage);
-                rk.SetValue(fEngieStyleName, fEngineStyle);
+                rk.SetValue(fEnginePairName, fEnginePair);
+                rk.SetValue(fEngineSourceName, fSourceLanguage);
+                rk.SetValue(fEngineTargetName, fTargetLanguage);
+                rk.SetValue(fEngineStyleName, fEngineStyle);
                 rk.Close();
             }
             catch

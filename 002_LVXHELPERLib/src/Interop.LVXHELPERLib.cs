@@ -1,14 +1,14 @@
 namespace LVXHELPERLib
 {
     /// <summary>
-    /// 4160 is FDual | FDispatchable, so calls go through the vtable. Keep the members in this
+    /// A dual interface, so calls go through the vtable. Keep the members in this
     /// order, because each one's position fixes its slot, and keep the DispIds matching the
     /// component.
     /// </summary>
     [
         System.Runtime.InteropServices.ComImport,
         System.Runtime.InteropServices.Guid("6CB92884-CA8F-4102-BC8D-9A7E98C45AE1"),
-        System.Runtime.InteropServices.TypeLibType((short)4160)
+        System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)
     ]
     public interface IXlateHelper
     {

@@ -62,7 +62,7 @@ namespace DalleTia.Panel
 			MENUITEMINFO mv = new MENUITEMINFO();
 			mv.cbSize    = (uint)Marshal.SizeOf(mv);
 			mv.fMask     = MIIM_STRING | MIIM_ID;
-			mv.wID       = 4;
+			mv.wID       = MENU_ABOUTVERSION;
 			mv.dwTypeData = "バージョン情報";
 			InsertMenuItem(hMenu, 6, true, ref mv);
 
@@ -79,10 +79,10 @@ namespace DalleTia.Panel
 			MENUITEMINFO mv2 = new MENUITEMINFO();
 			mv2.cbSize     = (uint)Marshal.SizeOf(mv2);
 			mv2.fMask      = MIIM_STRING | MIIM_ID;
-			mv2.wID        = 1;
+			mv2.wID        = MENU_HELP;
 			mv2.dwTypeData = "ヘルプ";
 			// Also goes in at position 6, ahead of About, so the final order is separator, Help,
-			// separator, About. Command ids 4 and 1 are what the system-command handler must
+			// separator, About. The command ids are what the system-command handler must
 			// match.
 			InsertMenuItem(hMenu, 6, true, ref mv2);
 		}
@@ -450,13 +450,13 @@ namespace DalleTia.Panel
 					break;
 
 				case WM_SYSCOMMAND:
-					// The items the constructor put in the system menu: 1 is help, 4 is about.
-					if (m.WParam == (IntPtr)1)
+					// The items the constructor put in the system menu, help and about.
+					if (m.WParam == (IntPtr)MENU_HELP)
 					{
 						ShowHelp_Click(this, EventArgs.Empty);
 						return;
 					}
-					if (m.WParam == (IntPtr)4)
+					if (m.WParam == (IntPtr)MENU_ABOUTVERSION)
 					{
 						About_Click(this, EventArgs.Empty);
 						return;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
 using Panel.TranslatorAssistantLight;
@@ -14,9 +13,6 @@ internal class AppletWorker : IDisposable
   {
   }
 
-  private void Finalize()
-  {
-  }
   // Starts the Applet by creating a new thread and await it's opening
   public void Start()
   {
@@ -104,7 +100,6 @@ internal class AppletWorker : IDisposable
   // indicates if the Applet thread is running 
   public bool Alive
   {
-    [return: MarshalAs(UnmanagedType.U1)]
     get
     {
       lock(this)
@@ -135,7 +130,7 @@ internal class AppletWorker : IDisposable
   {
     // The cast throws if the form does not implement the interface, so the null check only catches
     // a null form.
-    IKoryaAppletInterface koryaAppInterface = (IKoryaAppletInterface)(object)fAppletForm;
+    IKoryaAppletInterface koryaAppInterface = (IKoryaAppletInterface)fAppletForm;
     if(koryaAppInterface != null)
       koryaAppInterface.SetCommandParam(lCommand, strCommand, strLanguagePair, strStyleName);
   }
@@ -171,7 +166,7 @@ internal class AppletWorker : IDisposable
   private delegate void SetParamDelegate(int lCommand, String strCommand, String strLanguagePair, String strStyleName);
   private delegate void FormHwndDelegate();
 
-  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) {
+  protected virtual void Dispose(bool bDisposing) {
     if( bDisposing )
       Quit();
   }

@@ -758,7 +758,7 @@ namespace AddinCommonLibrary
         {
             try
             {
-                fXlateHelper.ShowTranslationStyleManager((int)0, (int)0, fEnginePair, fEngineStyle);
+                fXlateHelper.ShowTranslationStyleManager(0, 0, fEnginePair, fEngineStyle);
             }
             catch
             {

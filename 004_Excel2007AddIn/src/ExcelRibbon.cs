@@ -21,8 +21,8 @@ namespace Excel2007AddIn
 
 		// リボン制御用
 		private const string fEnginePairItemID				= "K16_Engie";							// エンジン制御必須項目
-		private const string fEngineSourceItemID				= "K16_Source";							// エンジン制御必須項目
-		private const string fEngineTargetItemID				= "K16_Target";							// エンジン制御必須項目
+		private const string fEngineSourceItemID			= "K16_Source";							// エンジン制御必須項目
+		private const string fEngineTargetItemID			= "K16_Target";							// エンジン制御必須項目
 		private const string fEngineStyleItemID				= "K16_Style";							// エンジン制御必須項目
 		private const string fSelectStyleItemID				= "K16_SelectStyle";					// スタイル選択項目
 
@@ -114,14 +114,12 @@ namespace Excel2007AddIn
         {
             // Item IDs are the prefix plus a zero-padded two-digit index, so index 3 gives
             // "K16_Engie03". Indexes of 100 and above give three digits.
-            string strID = fEnginePairItemID + index.ToString("d2");
-            return strID;
+            return fEnginePairItemID + index.ToString("d2");
         }
 
         public string GetSelectEngineItemLabel(IRibbonControl control, int index)
         {
-            string strLabel = fThisAddin.GetEnginePairName(index);
-            return strLabel;
+            return fThisAddin.GetEnginePairName(index);
         }
 
 		// エンジン翻訳方向
@@ -137,14 +135,12 @@ namespace Excel2007AddIn
 
         public string GetSelectSourceItemID(IRibbonControl control, int index)
         {
-            string strID = fEngineSourceItemID + index.ToString("d2");
-            return strID;
+            return fEngineSourceItemID + index.ToString("d2");
         }
 
         public string GetSelectSourceItemLabel(IRibbonControl control, int index)
         {
-            string strLabel = fThisAddin.GetEngineSourceName(index);
-            return strLabel;
+            return fThisAddin.GetEngineSourceName(index);
         }
 
 		// エンジン翻訳方向
@@ -160,14 +156,12 @@ namespace Excel2007AddIn
 
         public string GetSelectTargetItemID(IRibbonControl control, int index)
         {
-            string strID = fEngineTargetItemID + index.ToString("d2");
-            return strID;
+            return fEngineTargetItemID + index.ToString("d2");
         }
 
         public string GetSelectTargetItemLabel(IRibbonControl control, int index)
         {
-            string strLabel = fThisAddin.GetEngineTargetName(index);
-            return strLabel;
+            return fThisAddin.GetEngineTargetName(index);
         }
 
 		// エンジンスタイル
@@ -186,14 +180,12 @@ namespace Excel2007AddIn
 
         public string GetEngineStyleItemID(IRibbonControl control, int index)
         {
-            string strID = fEngineStyleItemID + index.ToString("d2");
-            return strID;
+            return fEngineStyleItemID + index.ToString("d2");
         }
 
         public string GetEngineStyleItemLabel(IRibbonControl control, int index)
         {
-            string strLabel  = fThisAddin.GetEngineStyleName(index);
-            return strLabel;
+            return fThisAddin.GetEngineStyleName(index);
         }
 
 		public bool GetEngineStyleEnabled(IRibbonControl control)

@@ -147,8 +147,7 @@ namespace k14Word2010AddIn
         public string GetSelectEngineItemID(IRibbonControl control, int index) {
             // The index is padded to two digits, so 3 gives "K16_Engie03". An index of 100 or more
             // gives three digits, for example "K16_Engie100".
-            string newItemID = fEnginePairItemID + index.ToString("d2");
-            return newItemID;
+            return fEnginePairItemID + index.ToString("d2");
         }
         public string GetSelectEngineItemLabel(IRibbonControl control, int index) {
             return fThisAddin.GetEnginePairName(index);
@@ -161,8 +160,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineSource();
         }
         public string GetSelectSourceItemID(IRibbonControl control, int index) {
-            string newItemID = fEngineSourceItemID + index.ToString("d2");
-            return newItemID;
+            return fEngineSourceItemID + index.ToString("d2");
         }
         public string GetSelectSourceItemLabel(IRibbonControl control, int index) {
             return fThisAddin.GetEngineSourceName(index);
@@ -175,8 +173,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineTarget();
         }
         public string GetSelectTargetItemID(IRibbonControl control, int index) {
-            string newItemID = fEngineTargetItemID + index.ToString("d2");
-            return newItemID;
+            return fEngineTargetItemID + index.ToString("d2");
         }
         public string GetSelectTargetItemLabel(IRibbonControl control, int index) {
             return fThisAddin.GetEngineTargetName(index);
@@ -194,8 +191,7 @@ namespace k14Word2010AddIn
             return fThisAddin.GetSelectedEngineStyle();
         }
         public string GetEngineStyleItemID(IRibbonControl control, int index) {
-            string newItemID = fEngineStyleItemID + index.ToString("d2");
-            return newItemID;
+            return fEngineStyleItemID + index.ToString("d2");
         }
         public string GetEngineStyleItemLabel(IRibbonControl control, int index) {
                 return fThisAddin.GetEngineStyleName(index); 

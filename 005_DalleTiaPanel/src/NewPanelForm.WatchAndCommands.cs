@@ -799,7 +799,7 @@ namespace DalleTia.Panel
 			{
 				Application.DoEvents();
 				Thread.Sleep(200);	// 200ms wait
-				str = ((ISelectionSniffer)m_selsniff).GetFrontmostWindowSelection();
+				str = m_selsniff.GetFrontmostWindowSelection();
 				if (str == null)
 				{
 					str = string.Empty;

@@ -15,19 +15,19 @@ namespace DalleTia.Panel
             InitializeComponent();
         }
 
-        private void NaviForm_Load(object sender, EventArgs e)
+        private void TouchForm_Load(object sender, EventArgs e)
         {
 
         }
 
-        private void NaviForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void TouchForm_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
         /// <summary>
         /// Left empty, so every navigation goes ahead uncancelled.
         /// </summary>
-        private void Navi_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        private void wbResult_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
         }
 
@@ -60,7 +60,7 @@ namespace DalleTia.Panel
             this.wbResult.Size = new Size(308, 369);
             this.wbResult.TabIndex = 1;
             this.wbResult.Url = new Uri("", UriKind.Relative);
-            this.wbResult.Navigating += new WebBrowserNavigatingEventHandler(this.Navi_Navigating);
+            this.wbResult.Navigating += new WebBrowserNavigatingEventHandler(this.wbResult_Navigating);
             // 
             // TouchForm
             // 
@@ -70,8 +70,8 @@ namespace DalleTia.Panel
             this.Controls.Add(this.wbResult);
             this.Name = "TouchForm";
             this.SizeGripStyle = SizeGripStyle.Show;
-            this.Load += new EventHandler(this.NaviForm_Load);
-            this.FormClosing += new FormClosingEventHandler(this.NaviForm_FormClosing);
+            this.Load += new EventHandler(this.TouchForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.TouchForm_FormClosing);
             this.ResumeLayout(false);
         }
     }
